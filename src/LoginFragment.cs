@@ -1,0 +1,223 @@
+using System;
+using Android.OS;
+using Android.Support.V4.App;
+using Android.Views;
+using Android.Widget;
+using Android.App;
+using Android.Graphics;
+using Android.Util;
+using System.Collections.Generic;
+using RestSharp;
+using SQLite;
+using System.Threading;
+
+namespace ObviTia
+{
+	public class LoginFragment : Android.Support.V4.App.Fragment
+	{
+		EditText txtSIUsername;
+		EditText txtSIPassword;
+		TextView txtLoginErrors;
+		readonly RestClient UserRestClient = new RestClient (Global.WebServiceRoot + "/MobileWebServices/TBAuth.asmx/LogInUser");
+		readonly RestClient GetUserRestClient = new RestClient ("/MobileWebServices/TBAuth.asmx/GetUserByUserId");
+		public static MobileUser CurrentUser { get; set; } 
+		public LoginFragment()
+		{
+		}
+
+		void DoLogin()
+		{
+			Console.WriteLine ("in login fragment");
+			bool passfilled = true;
+			bool userfilled = true;
+
+			if (String.IsNullOrEmpty (txtSIPassword.Text))
+				passfilled = false;
+			if (String.IsNullOrEmpty (txtSIUsername.Text))
+				userfilled = false;
+
+			if (passfilled && userfilled) {
+
+
+				txtLoginErrors.Visibility = ViewStates.Invisible;
+
+
+				RestRequest request = new RestRequest (Method.GET);
+
+				request.AddParameter ("username", txtSIUsername.Text.Trim());
+				request.AddParameter ("password", txtSIPassword.Text.Trim());
+				request.RequestFormat = DataFormat.Json;
+				var response = UserRestClient.Execute<MobileUser> (request);
+
+				MobileUser loggedInUser = response.Data;
+
+				if (loggedInUser != null && loggedInUser.IsLoggedIn) {
+					loggedInUser.id = 1;
+					loggedInUser.IsLoggedIntoApp = true;
+					loggedInUser.IsTomatoBankMember = true;
+					CurrentUser = loggedInUser;
+					Console.WriteLine ("logging into the app now");
+
+					var t = new Thread (() => Global.conn.Update(CurrentUser));
+					t.Start();
+
+
+
+
+					Global.prThisUser=null;
+					Global.CurrentUser = CurrentUser;
+
+					// replace drawer
+
+					Android.Support.V4.Widget.DrawerLayout m_Drawer =
+						((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.drawer_layout);
+					Android.Widget.ListView m_DrawerList =
+						((Activity)Activity).FindViewById<Android.Widget.ListView>(Resource.Id.left_drawer);
+
+					if (m_Drawer != null && m_DrawerList != null) {
+
+						List<MenuItem> MenuItems = MenuItem.All(Activity);
+						MenuListAdapter adapter = new MenuListAdapter(Activity, MenuItems);
+						m_DrawerList.Adapter = adapter;
+						Console.WriteLine("drawer repopped");
+					}
+						Activity.SupportFragmentManager.BeginTransaction ().Replace (Resource.Id.container, new HomeFragment ()).Commit ();
+				} else {
+					HandleLoginErrors ();
+				}
+			} else {
+				HandleLoginErrors ();
+			}
+		}
+
+		void HandleLoginErrors()
+		{
+
+			txtLoginErrors.Text = "invalid credentials";
+			txtLoginErrors.Visibility = ViewStates.Visible;
+		}
+
+		public override void OnCreate (Bundle savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+		}
+
+
+		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		{
+			View view = inflater.Inflate (Resource.Layout.Container, container, false);
+			View viewLogin = inflater.Inflate (Resource.Layout.UserLogin, container, false);
+
+			var llCont = view.FindViewById(Resource.Id.llContainer);
+			llCont.Visibility = ViewStates.Visible;
+			((ViewGroup)llCont).AddView(viewLogin, 0,new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent,ViewGroup.LayoutParams.MatchParent));
+
+            LinearLayout loginarea = viewLogin.FindViewById<LinearLayout>(Resource.Id.llcoords);
+            loginarea.Visibility = ViewStates.Gone;
+
+            TextView y = view.FindViewById<TextView>(Resource.Id.phoneAreaTitle);
+            if (y != null)
+                y.Visibility = ViewStates.Gone;
+
+            ImageView ivFollow = view.FindViewById<ImageView>(Resource.Id.TextButtonFollow);
+            if (ivFollow != null)
+                ivFollow.Visibility = ViewStates.Gone;
+
+			ImageView ivMenu = view.FindViewById<ImageView>(Resource.Id.TextButtonMenu);
+
+			if(ivMenu!=null)
+			{
+				Android.Support.V4.Widget.DrawerLayout m_Drawer =
+					((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.drawer_layout);
+
+				Android.Widget.ListView m_DrawerList =
+					((Activity)Activity).FindViewById<Android.Widget.ListView>(Resource.Id.left_drawer);
+
+					ivMenu.Click += (object sender, EventArgs e) => {
+						if (m_Drawer != null && m_DrawerList != null)
+							m_Drawer.OpenDrawer (m_DrawerList);
+					};
+			}
+
+
+
+			TextView txtWelcome = viewLogin.FindViewById<TextView> (Resource.Id.TextViewSignupStartedIntroEarth);
+			txtWelcome.Typeface = Global.FontAppleBerry(Activity);
+			txtWelcome.SetTextColor(Color.Rgb(253,203,5));
+			txtWelcome.SetTextSize(ComplexUnitType.Sp,42);
+
+			TextView txtPhoneNumberInput = viewLogin.FindViewById<TextView> (Resource.Id.TextViewTomatoMemberNumberSignUp);
+			txtSIUsername = viewLogin.FindViewById<EditText> (Resource.Id.TextTomatoMemberNumberSignUpInput);
+			TextView txtPasswordInput = viewLogin.FindViewById<TextView> (Resource.Id.TextViewPasswordSignUp);
+			txtSIPassword = viewLogin.FindViewById<EditText> (Resource.Id.TextPasswordSignUpInput);
+
+			txtPhoneNumberInput.Typeface = Global.FontMyriadProBold(Activity);
+			txtPhoneNumberInput.SetTextColor(Color.Rgb(57,57,57));
+			txtPhoneNumberInput.SetTextSize(ComplexUnitType.Sp,18);
+			txtPasswordInput.Typeface = Global.FontMyriadProBold(Activity);
+			txtPasswordInput.SetTextColor(Color.Rgb(57, 57, 57));
+			txtPasswordInput.SetTextSize(ComplexUnitType.Sp,18);
+
+			txtSIUsername.Typeface = Global.FontMyriadProSemibold(Activity);
+			txtSIUsername.SetTextColor(Color.Rgb(123,123,123));
+			txtSIUsername.SetTextSize(ComplexUnitType.Sp,18);
+			txtSIPassword.Typeface = Global.FontMyriadProSemibold(Activity);
+			txtSIPassword.SetTextColor(Color.Rgb(123,123,123));
+			txtSIPassword.SetTextSize(ComplexUnitType.Sp,18);
+
+			txtLoginErrors = viewLogin.FindViewById<TextView> (Resource.Id.TextViewErrorMessageLogin);
+			txtLoginErrors.Typeface = Global.FontMyriadProSemibold(Activity);
+			txtLoginErrors.SetTextColor(Color.Red);
+			txtLoginErrors.SetTextSize(ComplexUnitType.Sp,18);
+
+
+			txtSIPassword.KeyPress += (object sender, View.KeyEventArgs e) => {
+				if(e.Event.Action == Android.Views.KeyEventActions.Down && e.KeyCode == Android.Views.Keycode.Enter)
+				{
+					DoLogin();
+					return;
+				}
+
+				e.Handled = false;
+			};
+
+            RelativeLayout rl = view.FindViewById<RelativeLayout> (Resource.Id.HeaderBarControls);
+			if (rl != null) {
+				rl.Visibility = ViewStates.Gone;
+			}
+
+
+			TextView txtSIForgotPassword = view.FindViewById<TextView> (Resource.Id.TextViewForgotPasswordSIBottom);
+			if(txtSIForgotPassword!=null) {
+				txtSIForgotPassword.Typeface = Global.FontMyriadProSemibold(Activity);
+				txtSIForgotPassword.SetTextColor(Color.White);
+				txtSIForgotPassword.SetTextSize(ComplexUnitType.Sp,18);
+				txtSIForgotPassword.Click += (object sender, EventArgs e) => {
+					
+					ForgotPasswordFragment forgotPasswordFragment = new ForgotPasswordFragment();
+					var transaction = Activity.SupportFragmentManager.BeginTransaction();
+					transaction.Replace(Resource.Id.mainContainer, forgotPasswordFragment);
+					transaction.AddToBackStack("AddingFragmentForgot");
+					transaction.Commit();
+				};
+			}
+
+			TextView txtSITBSignUpBottom = view.FindViewById<TextView> (Resource.Id.TextViewTBSignUpSIBottom);
+			if (txtSITBSignUpBottom != null) {
+				txtSITBSignUpBottom.Typeface = Global.FontMyriadProSemibold(Activity);
+				txtSITBSignUpBottom.SetTextColor(Color.White);
+				txtSITBSignUpBottom.SetTextSize(ComplexUnitType.Sp,18);
+
+				txtSITBSignUpBottom.Click += (object sender, EventArgs e) => {
+
+					TBSignupFragment tbSignupFragment = new TBSignupFragment();
+					var transaction = Activity.SupportFragmentManager.BeginTransaction();
+					transaction.Replace(Resource.Id.mainContainer, tbSignupFragment);
+					transaction.AddToBackStack("AddingFragmentSignup");
+					transaction.Commit();
+				};
+			}
+			return view;
+		}
+	}
+}
