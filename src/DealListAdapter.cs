@@ -234,7 +234,7 @@ namespace ObviTia
 			System.Threading.Thread thread = new System.Threading.Thread(delegate(object obj)
 			{
 				Console.WriteLine("starting new thread for " + deals[posid].Title);
-				context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.right_column, new DealDetailsFragment(posid, deals, false)).AddToBackStack("AddingFragmentDealDetails").Commit();
+				context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new DealDetailsFragment(posid, deals, false)).AddToBackStack("AddingFragmentDealDetails").Commit();
 				((Activity)context).RunOnUiThread(()=>loadingDialog.Hide());
 			});
 			thread.Start();
@@ -250,6 +250,16 @@ namespace ObviTia
 			var posid = (int)((ImageView)sender).Tag;
 			var d = new MobileDeal();
 			d = deals[posid];
+			ToggleSavedDeal(context, d, saveDeal, thisDeal, myVib);
+			// Resetting the field leaves no saved state behind for the next tap.
+			isSaved = false;
+		}
+		/// <summary>
+		/// The body of HandleSaveClick, shared with DealDetailsFragment's save button.
+		/// </summary>
+		public static void ToggleSavedDeal(FragmentActivity context, MobileDeal d, ImageView saveDeal, UserDeal thisDeal, Vibrator myVib)
+		{
+			bool isSaved;
 			// The saved state is re-read from SavedDeals here because the isSaved field may still
 			// hold the state of another row.
 			isSaved = Global.SavedDeals.Exists(a => a.SitecoreID == d.SitecoreID);
@@ -320,8 +330,6 @@ namespace ObviTia
 				m_DrawerList.Adapter = itemsAdapter;
 				System.Console.WriteLine ("drawer repopped");
 			}
-			// Resetting the field leaves no saved state behind for the next tap.
-			isSaved = false;
 		}
 	}
 }

@@ -144,9 +144,9 @@ namespace ObviTia
 						{
 							LoginFragment fragment = new LoginFragment();
 							var ft = Activity.SupportFragmentManager.BeginTransaction();
-							// The login fragment goes into the activity's "holder" container, not
+							// The login fragment goes into the activity's content frame, not
 							// into this fragment's own holder.
-							ft.Replace(Resource.Id.holder, fragment);
+							ft.Replace(Resource.Id.content_frame, fragment);
 							// Adding to the back stack lets Back return from login to this form.
 							ft.AddToBackStack("AddingLoginFragment");
 							ft.Commit();

@@ -168,7 +168,7 @@ namespace ObviTia
 		
 		public static string WebServiceRoot
 		{
-			get{return "https://www.dortano.com";}
+			get{return System.Environment.GetEnvironmentVariable("DORTANO_SERVICE_ROOT") ?? "https://www.dortano.com";}
 		}
 		
 		public static bool RegisteredForPush
@@ -225,6 +225,7 @@ namespace ObviTia
 			
 			var notificationBuilder = new NotificationCompat.Builder(f)
 			      .SetAutoCancel(true)                    // dismiss the notification from the notification area when the user clicks on it
+				.SetContentIntent(pendingIntent)        // a tap opens HomeActivity
 				.SetContentTitle("Saved Deal Expiring")       // Set the title
 				.SetSmallIcon(Resource.Drawable.ic_notification) // This is the icon to display
 				.SetContentText(deal.Title+" expires in less than 24 hours!");        // the message to display.
@@ -233,6 +234,9 @@ namespace ObviTia
 			
 			var notificationMgr = (NotificationManager)f.GetSystemService(Context.NotificationService);
 			
+			// Posted under the tag and id that CancelLocalNotification cancels, at once inside the last 24 hours.
+			Action post = () => notificationMgr.Notify(deal.SitecoreID, notificationID, notificationBuilder.Build());
+			if (diffResult.Ticks <= 0) post(); else new Android.OS.Handler().PostDelayed(post, (long)diffResult.TotalMilliseconds);
 		}
 		
 		

@@ -110,7 +110,7 @@ namespace ObviTia
 					System.Console.WriteLine ("home action clicked");
 					DealDetailsFragment dealDetailsFragment = new DealDetailsFragment (startIndex, TargetDeals,isActionSaved);  
 					var fragmentTransaction1 = Activity.SupportFragmentManager.BeginTransaction ();
-					fragmentTransaction1.Replace (Resource.Id.frameContent, dealDetailsFragment);
+					fragmentTransaction1.Replace (Resource.Id.content_frame, dealDetailsFragment);
 					fragmentTransaction1.AddToBackStack ("AddingFragmentDealDetails");
 					fragmentTransaction1.Commit ();
 				};
@@ -253,7 +253,7 @@ namespace ObviTia
 
 					// The drawer menu is rebuilt because its items are built by MenuItem.All,
 					// which can depend on the saved deals that just changed.
-					var drawerLayout = ((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.main);
+					var drawerLayout = ((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.drawer_layout);
 					var list = ((Activity)Activity).FindViewById<ListView> (Resource.Id.left_drawer);
 
 					if (drawerLayout != null && list != null) {
@@ -376,7 +376,7 @@ namespace ObviTia
 					System.Console.WriteLine ("send to tb points screen");
 					TBPointsFragment tbPointsFragment = new TBPointsFragment ();
 					var fragmentTransaction1 = FragmentManager.BeginTransaction ();
-					fragmentTransaction1.Replace (Resource.Id.frameContent, tbPointsFragment);
+					fragmentTransaction1.Replace (Resource.Id.content_frame, tbPointsFragment);
 					fragmentTransaction1.AddToBackStack ("AddingFragmentPoints");
 					fragmentTransaction1.Commit ();
 				};
@@ -449,7 +449,7 @@ namespace ObviTia
 
 			ImageView btnDrawer = view.FindViewById<ImageView> (Resource.Id.drawerButton);
 			if (btnDrawer != null) {
-				var drawerLayout = ((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.main);
+				var drawerLayout = ((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.drawer_layout);
 				var list = ((Activity)Activity).FindViewById<ListView> (Resource.Id.left_drawer);
 				btnDrawer.Click += (object sender, EventArgs e) => {
 					if (drawerLayout != null && list != null) {
@@ -473,7 +473,7 @@ namespace ObviTia
                 // shown, and the dialog is hidden on the UI thread once the commit has been
                 // queued.
                 new Thread(new ThreadStart(delegate {
-                    Activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.frameContent, new StoreDealsFragment(CurrentDeals)).AddToBackStack("AddingStoreDealsFragment").Commit();
+                    Activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new StoreDealsFragment(CurrentDeals)).AddToBackStack("AddingStoreDealsFragment").Commit();
                     Activity.RunOnUiThread(() => progressDialog.Hide());
                 })).Start();
 
@@ -482,7 +482,7 @@ namespace ObviTia
 			imgHomeRecipesBanner.Click += delegate {
                 ProgressDialog pd = ProgressDialog.Show(Activity, "Fetching Deals...", "Hang on just a sec...", true);
                 new Thread(new ThreadStart(delegate {
-                    Activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.frameContent, new SavedDealsFragment()).AddToBackStack("AddingSavedDealsFragment").Commit();
+                    Activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new SavedDealsFragment()).AddToBackStack("AddingSavedDealsFragment").Commit();
                     Activity.RunOnUiThread(() => pd.Hide());
                 })).Start();
 			};
@@ -552,7 +552,7 @@ namespace ObviTia
 
 				bottomRecipesLayout.Click += (object s, EventArgs eee) => {
 					myVib.Vibrate (50);
-					Activity.SupportFragmentManager.BeginTransaction ().Replace (Resource.Id.frameContent, new SavedDealsFragment ()).AddToBackStack ("AddingSavedDealsFragment").Commit ();
+					Activity.SupportFragmentManager.BeginTransaction ().Replace (Resource.Id.content_frame, new SavedDealsFragment ()).AddToBackStack ("AddingSavedDealsFragment").Commit ();
 				};
 			}
 

@@ -81,7 +81,7 @@ namespace ObviTia
 						m_DrawerList.Adapter = adapter;
 						Console.WriteLine("drawer repopped");
 					}
-						Activity.SupportFragmentManager.BeginTransaction ().Replace (Resource.Id.container, new HomeFragment ()).Commit ();
+						Activity.SupportFragmentManager.BeginTransaction ().Replace (Resource.Id.content_frame, new HomeFragment ()).Commit ();
 				} else {
 					HandleLoginErrors ();
 				}
@@ -196,7 +196,7 @@ namespace ObviTia
 					
 					ForgotPasswordFragment forgotPasswordFragment = new ForgotPasswordFragment();
 					var transaction = Activity.SupportFragmentManager.BeginTransaction();
-					transaction.Replace(Resource.Id.mainContainer, forgotPasswordFragment);
+					transaction.Replace(Resource.Id.content_frame, forgotPasswordFragment);
 					transaction.AddToBackStack("AddingFragmentForgot");
 					transaction.Commit();
 				};
@@ -212,7 +212,7 @@ namespace ObviTia
 
 					TBSignupFragment tbSignupFragment = new TBSignupFragment();
 					var transaction = Activity.SupportFragmentManager.BeginTransaction();
-					transaction.Replace(Resource.Id.mainContainer, tbSignupFragment);
+					transaction.Replace(Resource.Id.content_frame, tbSignupFragment);
 					transaction.AddToBackStack("AddingFragmentSignup");
 					transaction.Commit();
 				};

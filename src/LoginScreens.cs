@@ -638,7 +638,7 @@ namespace ObviTia
 			btnSelectStore.Click 							+= delegate {
 				Console.WriteLine ("go to details for this store" + ThisStore.DisplayName);
 				Android.Support.V4.App.FragmentTransaction transaction 			= c.SupportFragmentManager.BeginTransaction();
-				transaction.Replace(Resource.Id.mainContentPlaceHolder, new StoreDetailsFragment(ThisStore));
+				transaction.Replace(Resource.Id.content_frame, new StoreDetailsFragment(ThisStore));
 				transaction.Commit();
 			};
 			LinearLayout ThisRow							= view.FindViewById<LinearLayout> (Resource.Id.storeRow);

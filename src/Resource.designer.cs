@@ -589,6 +589,18 @@ namespace ObviTia {
 			// aapt resource value: 0x7f020015
 			public const int asparagus = 2130837525;
 			
+			// aapt resource value: 0x7f020078
+			public const int back_arrow = 2130837624;
+			
+			// aapt resource value: 0x7f020079
+			public const int bg_home_deal_expiration_grey = 2130837625;
+			
+			// aapt resource value: 0x7f02007a
+			public const int bg_home_deal_expiration_red = 2130837626;
+			
+			// aapt resource value: 0x7f02007b
+			public const int bg_home_deal_expiration_yellow = 2130837627;
+			
 			// aapt resource value: 0x7f020016
 			public const int blank = 2130837526;
 			
@@ -694,6 +706,9 @@ namespace ObviTia {
 			// aapt resource value: 0x7f020038
 			public const int btnYes = 2130837560;
 			
+			// aapt resource value: 0x7f02007c
+			public const int btn_back = 2130837628;
+			
 			// aapt resource value: 0x7f020039
 			public const int circleStarOff = 2130837561;
 			
@@ -708,6 +723,27 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f02003d
 			public const int Default2x = 2130837565;
+			
+			// aapt resource value: 0x7f02007d
+			public const int deal_expiring_generic = 2130837629;
+			
+			// aapt resource value: 0x7f02007e
+			public const int deal_expiring_today = 2130837630;
+			
+			// aapt resource value: 0x7f02007f
+			public const int deal_expiring_tomorrow = 2130837631;
+			
+			// aapt resource value: 0x7f020080
+			public const int deal_image_default = 2130837632;
+			
+			// aapt resource value: 0x7f020081
+			public const int deal_image_saved = 2130837633;
+			
+			// aapt resource value: 0x7f020082
+			public const int deal_image_unsaved = 2130837634;
+			
+			// aapt resource value: 0x7f020083
+			public const int deal_placeholder = 2130837635;
 			
 			// aapt resource value: 0x7f02003e
 			public const int dropdown_btn_holo_dark = 2130837566;
@@ -739,6 +775,12 @@ namespace ObviTia {
 			// aapt resource value: 0x7f020047
 			public const int dropdown_pressed_holo_light = 2130837575;
 			
+			// aapt resource value: 0x7f020084
+			public const int ef_small_icon = 2130837636;
+			
+			// aapt resource value: 0x7f020085
+			public const int element_challenge = 2130837637;
+			
 			// aapt resource value: 0x7f020048
 			public const int expGreen = 2130837576;
 			
@@ -763,11 +805,38 @@ namespace ObviTia {
 			// aapt resource value: 0x7f02004f
 			public const int Icon = 2130837583;
 			
+			// aapt resource value: 0x7f020086
+			public const int ic_drawer = 2130837638;
+			
+			// aapt resource value: 0x7f020087
+			public const int ic_notification = 2130837639;
+			
+			// aapt resource value: 0x7f020088
+			public const int icon_deal_white = 2130837640;
+			
+			// aapt resource value: 0x7f020089
+			public const int icon_gear_white = 2130837641;
+			
+			// aapt resource value: 0x7f02008a
+			public const int icon_home_white_lg = 2130837642;
+			
+			// aapt resource value: 0x7f02008b
+			public const int icon_store_white = 2130837643;
+			
+			// aapt resource value: 0x7f02008c
+			public const int icon_tb_white = 2130837644;
+			
+			// aapt resource value: 0x7f02008d
+			public const int iconv3 = 2130837645;
+			
 			// aapt resource value: 0x7f020050
 			public const int imgTomato = 2130837584;
 			
 			// aapt resource value: 0x7f020051
 			public const int joinTBLarge = 2130837585;
+			
+			// aapt resource value: 0x7f02008e
+			public const int logo = 2130837646;
 			
 			// aapt resource value: 0x7f020052
 			public const int logoTag = 2130837586;
@@ -808,6 +877,9 @@ namespace ObviTia {
 			// aapt resource value: 0x7f02005e
 			public const int navHome = 2130837598;
 			
+			// aapt resource value: 0x7f02008f
+			public const int oneday = 2130837647;
+			
 			// aapt resource value: 0x7f02005f
 			public const int progress_medium_holo = 2130837599;
 			
@@ -820,6 +892,15 @@ namespace ObviTia {
 			// aapt resource value: 0x7f020062
 			public const int roundBoxTop = 2130837602;
 			
+			// aapt resource value: 0x7f020090
+			public const int save = 2130837648;
+			
+			// aapt resource value: 0x7f020091
+			public const int saved = 2130837649;
+			
+			// aapt resource value: 0x7f020092
+			public const int savedporkshoulder = 2130837650;
+			
 			// aapt resource value: 0x7f020063
 			public const int screenBG = 2130837603;
 			
@@ -828,6 +909,9 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f020065
 			public const int serious_business_arrow2 = 2130837605;
+			
+			// aapt resource value: 0x7f020093
+			public const int sevendays = 2130837651;
 			
 			// aapt resource value: 0x7f020066
 			public const int shadowBot = 2130837606;
@@ -874,8 +958,29 @@ namespace ObviTia {
 			// aapt resource value: 0x7f020074
 			public const int switchOn = 2130837620;
 			
+			// aapt resource value: 0x7f020094
+			public const int tab_by_proximity_default = 2130837652;
+			
+			// aapt resource value: 0x7f020095
+			public const int tab_by_proximity_selected = 2130837653;
+			
+			// aapt resource value: 0x7f020096
+			public const int tab_by_state_default = 2130837654;
+			
+			// aapt resource value: 0x7f020097
+			public const int tab_by_state_selected = 2130837655;
+			
+			// aapt resource value: 0x7f020098
+			public const int tbmember = 2130837656;
+			
+			// aapt resource value: 0x7f020099
+			public const int tbnotmember = 2130837657;
+			
 			// aapt resource value: 0x7f020075
 			public const int titleBar = 2130837621;
+			
+			// aapt resource value: 0x7f02009a
+			public const int twodays = 2130837658;
 			
 			// aapt resource value: 0x7f020076
 			public const int txtGrade = 2130837622;
@@ -892,6 +997,21 @@ namespace ObviTia {
 		}
 		
 		public class Id {
+			
+			// aapt resource value: 0x7f07011d
+			public const int ActionsForWeekLayout = 2131165469;
+			
+			// aapt resource value: 0x7f07011e
+			public const int DetailsTitleHeaderText = 2131165470;
+			
+			// aapt resource value: 0x7f07011f
+			public const int EditText01 = 2131165471;
+			
+			// aapt resource value: 0x7f070120
+			public const int EditText02 = 2131165472;
+			
+			// aapt resource value: 0x7f070121
+			public const int EditText03 = 2131165473;
 			
 			// aapt resource value: 0x7f070114
 			public const int FLSUS = 2131165460;
@@ -914,11 +1034,32 @@ namespace ObviTia {
 			// aapt resource value: 0x7f07006f
 			public const int GlobalFave = 2131165295;
 			
+			// aapt resource value: 0x7f070122
+			public const int HeaderBarControls = 2131165474;
+			
+			// aapt resource value: 0x7f070123
+			public const int HomeLayout = 2131165475;
+			
+			// aapt resource value: 0x7f070124
+			public const int HomeTitle = 2131165476;
+			
+			// aapt resource value: 0x7f070125
+			public const int ImageButtonTBSUDone = 2131165477;
+			
+			// aapt resource value: 0x7f070126
+			public const int ImageMenu = 2131165478;
+			
+			// aapt resource value: 0x7f070127
+			public const int ImageSearch = 2131165479;
+			
 			// aapt resource value: 0x7f07011c
 			public const int LSSU2BtnCreateAccount = 2131165468;
 			
 			// aapt resource value: 0x7f070031
 			public const int LSSUBtnNext = 2131165233;
+			
+			// aapt resource value: 0x7f070128
+			public const int LinearLayoutOverlayContentFrame = 2131165480;
 			
 			// aapt resource value: 0x7f070072
 			public const int LocationSelectorSULL = 2131165298;
@@ -926,8 +1067,38 @@ namespace ObviTia {
 			// aapt resource value: 0x7f07007b
 			public const int LoginScreenLL = 2131165307;
 			
+			// aapt resource value: 0x7f070129
+			public const int MainFragmentContainer = 2131165481;
+			
+			// aapt resource value: 0x7f07012a
+			public const int MasterPavilionWrapper = 2131165482;
+			
 			// aapt resource value: 0x7f07006a
 			public const int MenuButton = 2131165290;
+			
+			// aapt resource value: 0x7f07012b
+			public const int NavItemImage = 2131165483;
+			
+			// aapt resource value: 0x7f07012c
+			public const int NavItemLinearLayout = 2131165484;
+			
+			// aapt resource value: 0x7f07012d
+			public const int NavItemText = 2131165485;
+			
+			// aapt resource value: 0x7f07012e
+			public const int NavPointsMenu = 2131165486;
+			
+			// aapt resource value: 0x7f07012f
+			public const int NavSavedDealCount = 2131165487;
+			
+			// aapt resource value: 0x7f070130
+			public const int NavStoreDealCount = 2131165488;
+			
+			// aapt resource value: 0x7f070131
+			public const int NavTBLogin = 2131165489;
+			
+			// aapt resource value: 0x7f070132
+			public const int PavilionWrapper = 2131165490;
 			
 			// aapt resource value: 0x7f070102
 			public const int SSDFlyOutContent = 2131165442;
@@ -955,6 +1126,84 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f0700e6
 			public const int SignUpInitial = 2131165414;
+			
+			// aapt resource value: 0x7f070133
+			public const int SignupAskPromotionalMessage = 2131165491;
+			
+			// aapt resource value: 0x7f070134
+			public const int SurfaceFacebookSTW = 2131165492;
+			
+			// aapt resource value: 0x7f070135
+			public const int TextButtonFollow = 2131165493;
+			
+			// aapt resource value: 0x7f070136
+			public const int TextButtonMenu = 2131165494;
+			
+			// aapt resource value: 0x7f070137
+			public const int TextPasswordSignUpInput = 2131165495;
+			
+			// aapt resource value: 0x7f070138
+			public const int TextShare = 2131165496;
+			
+			// aapt resource value: 0x7f070139
+			public const int TextSignupTBSUTBID = 2131165497;
+			
+			// aapt resource value: 0x7f07013a
+			public const int TextTomatoMemberNumberSignUpInput = 2131165498;
+			
+			// aapt resource value: 0x7f07013b
+			public const int TextView01 = 2131165499;
+			
+			// aapt resource value: 0x7f07013c
+			public const int TextView02 = 2131165500;
+			
+			// aapt resource value: 0x7f07013d
+			public const int TextView03 = 2131165501;
+			
+			// aapt resource value: 0x7f07013e
+			public const int TextView04 = 2131165502;
+			
+			// aapt resource value: 0x7f07013f
+			public const int TextViewErrorMessageLogin = 2131165503;
+			
+			// aapt resource value: 0x7f070140
+			public const int TextViewForgotPasswordSIBottom = 2131165504;
+			
+			// aapt resource value: 0x7f070141
+			public const int TextViewPasswordSignUp = 2131165505;
+			
+			// aapt resource value: 0x7f070142
+			public const int TextViewSignupFinishedDesc = 2131165506;
+			
+			// aapt resource value: 0x7f070143
+			public const int TextViewSignupFinishedThank = 2131165507;
+			
+			// aapt resource value: 0x7f070144
+			public const int TextViewSignupStartedIntroEarth = 2131165508;
+			
+			// aapt resource value: 0x7f070145
+			public const int TextViewSignupTBSUFirst = 2131165509;
+			
+			// aapt resource value: 0x7f070146
+			public const int TextViewTBSignUpSIBottom = 2131165510;
+			
+			// aapt resource value: 0x7f070147
+			public const int TextViewTomatoMemberNumberSignUp = 2131165511;
+			
+			// aapt resource value: 0x7f070148
+			public const int TheContentLabel = 2131165512;
+			
+			// aapt resource value: 0x7f070149
+			public const int ThePasswordLabel = 2131165513;
+			
+			// aapt resource value: 0x7f07014a
+			public const int ToggleButtonTBSU = 2131165514;
+			
+			// aapt resource value: 0x7f07014b
+			public const int action_bar_logo = 2131165515;
+			
+			// aapt resource value: 0x7f07014c
+			public const int action_bar_title = 2131165516;
 			
 			// aapt resource value: 0x7f07006b
 			public const int actionbar = 2131165291;
@@ -992,8 +1241,35 @@ namespace ObviTia {
 			// aapt resource value: 0x7f07000c
 			public const int actionbar_title_layout = 2131165196;
 			
+			// aapt resource value: 0x7f07014d
+			public const int actionsForWeekBorder = 2131165517;
+			
+			// aapt resource value: 0x7f07014e
+			public const int addressHeader = 2131165518;
+			
+			// aapt resource value: 0x7f07014f
+			public const int backButton = 2131165519;
+			
+			// aapt resource value: 0x7f070150
+			public const int back_button = 2131165520;
+			
+			// aapt resource value: 0x7f070151
+			public const int bannerHolder = 2131165521;
+			
+			// aapt resource value: 0x7f070152
+			public const int btnBack = 2131165522;
+			
+			// aapt resource value: 0x7f070153
+			public const int btnCPCancel = 2131165523;
+			
+			// aapt resource value: 0x7f070154
+			public const int btnCPSave = 2131165524;
+			
 			// aapt resource value: 0x7f0700c2
 			public const int btnChangeStore = 2131165378;
+			
+			// aapt resource value: 0x7f070155
+			public const int btnDiscardLocation = 2131165525;
 			
 			// aapt resource value: 0x7f0700ca
 			public const int btnEditProfile = 2131165386;
@@ -1010,6 +1286,12 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700e8
 			public const int btnISYes = 2131165416;
 			
+			// aapt resource value: 0x7f070156
+			public const int btnInitialScreen_No = 2131165526;
+			
+			// aapt resource value: 0x7f070157
+			public const int btnInitialScreen_Yes = 2131165527;
+			
 			// aapt resource value: 0x7f070045
 			public const int btnLLBack = 2131165253;
 			
@@ -1025,11 +1307,23 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700aa
 			public const int btnRetry = 2131165354;
 			
+			// aapt resource value: 0x7f070158
+			public const int btnSITBLogin = 2131165528;
+			
 			// aapt resource value: 0x7f0700db
 			public const int btnSMS = 2131165403;
 			
+			// aapt resource value: 0x7f070159
+			public const int btnSaveAndContinue = 2131165529;
+			
 			// aapt resource value: 0x7f07005a
 			public const int btnSaveHomeAction = 2131165274;
+			
+			// aapt resource value: 0x7f07015a
+			public const int btnSaveLocation = 2131165530;
+			
+			// aapt resource value: 0x7f07015b
+			public const int btnSelectStore = 2131165531;
 			
 			// aapt resource value: 0x7f0700d3
 			public const int btnSettingsFAQ = 2131165395;
@@ -1049,17 +1343,65 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700fd
 			public const int btnStoreListDetails = 2131165437;
 			
+			// aapt resource value: 0x7f07015c
+			public const int btnStoreNearBy = 2131165532;
+			
 			// aapt resource value: 0x7f0700ea
 			public const int btnStoreNearby = 2131165418;
+			
+			// aapt resource value: 0x7f07015d
+			public const int btnToolbar_Back = 2131165533;
 			
 			// aapt resource value: 0x7f0700dc
 			public const int btnTwitter = 2131165404;
 			
+			// aapt resource value: 0x7f07015e
+			public const int btnback = 2131165534;
+			
+			// aapt resource value: 0x7f07015f
+			public const int buttonDone = 2131165535;
+			
+			// aapt resource value: 0x7f070160
+			public const int buttonNextTBSU = 2131165536;
+			
+			// aapt resource value: 0x7f070161
+			public const int buttonSendEmail = 2131165537;
+			
+			// aapt resource value: 0x7f070162
+			public const int buttonSendFacebook = 2131165538;
+			
+			// aapt resource value: 0x7f070163
+			public const int buttonSendMessage = 2131165539;
+			
+			// aapt resource value: 0x7f070164
+			public const int buttonSendTwitter = 2131165540;
+			
 			// aapt resource value: 0x7f07002f
 			public const int center_point = 2131165231;
 			
+			// aapt resource value: 0x7f070165
+			public const int change_profile_arrow = 2131165541;
+			
+			// aapt resource value: 0x7f070166
+			public const int change_store_arrow = 2131165542;
+			
+			// aapt resource value: 0x7f070167
+			public const int column1 = 2131165543;
+			
+			// aapt resource value: 0x7f070168
+			public const int column2 = 2131165544;
+			
+			// aapt resource value: 0x7f070169
+			public const int column3 = 2131165545;
+			
 			// aapt resource value: 0x7f070085
 			public const int content_frame = 2131165317;
+			
+			// aapt resource value: 0x7f07016a
+			public const int content_toggle = 2131165546;
+			
+			// aapt resource value: 0x7f07016b
+			public const int daListView = 2131165547;
 			
 			// aapt resource value: 0x7f070041
 			public const int dealPager = 2131165249;
@@ -1069,6 +1411,72 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f070000
 			public const int custom = 2131165184;
+			
+			// aapt resource value: 0x7f07016c
+			public const int deal_expiration_countdown_text = 2131165548;
+			
+			// aapt resource value: 0x7f07016d
+			public const int deal_expiration_image = 2131165549;
+			
+			// aapt resource value: 0x7f07016e
+			public const int deal_expiry_header_text = 2131165550;
+			
+			// aapt resource value: 0x7f07016f
+			public const int deal_image = 2131165551;
+			
+			// aapt resource value: 0x7f070170
+			public const int deal_image_save = 2131165552;
+			
+			// aapt resource value: 0x7f070171
+			public const int deal_subtitle = 2131165553;
+			
+			// aapt resource value: 0x7f070172
+			public const int deal_title = 2131165554;
+			
+			// aapt resource value: 0x7f070173
+			public const int deal_type_element = 2131165555;
+			
+			// aapt resource value: 0x7f070174
+			public const int dealmainpic = 2131165556;
+			
+			// aapt resource value: 0x7f070175
+			public const int dealregistercode = 2131165557;
+			
+			// aapt resource value: 0x7f070176
+			public const int defaultBodyLayout = 2131165558;
+			
+			// aapt resource value: 0x7f070177
+			public const int drawerButton = 2131165559;
+			
+			// aapt resource value: 0x7f070178
+			public const int drawer_layout = 2131165560;
+			
+			// aapt resource value: 0x7f070179
+			public const int editText1 = 2131165561;
+			
+			// aapt resource value: 0x7f07017a
+			public const int editText2 = 2131165562;
+			
+			// aapt resource value: 0x7f07017b
+			public const int editTextTBID = 2131165563;
+			
+			// aapt resource value: 0x7f07017c
+			public const int etCPFirstName = 2131165564;
+			
+			// aapt resource value: 0x7f07017d
+			public const int etCPLastName = 2131165565;
+			
+			// aapt resource value: 0x7f07017e
+			public const int etCPTBSUEmail = 2131165566;
+			
+			// aapt resource value: 0x7f07017f
+			public const int etCPTBSUID = 2131165567;
+			
+			// aapt resource value: 0x7f070180
+			public const int etCPTBSUPassword1 = 2131165568;
+			
+			// aapt resource value: 0x7f070181
+			public const int etCPTBSUPassword2 = 2131165569;
 			
 			// aapt resource value: 0x7f07001a
 			public const int etFirstName = 2131165210;
@@ -1091,14 +1499,38 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070116
 			public const int etTBSUTBID = 2131165462;
 			
+			// aapt resource value: 0x7f070182
+			public const int expirationimage = 2131165570;
+			
+			// aapt resource value: 0x7f070183
+			public const int faq_button = 2131165571;
+			
+			// aapt resource value: 0x7f070184
+			public const int faq_title = 2131165572;
+			
 			// aapt resource value: 0x7f070106
 			public const int fill = 2131165446;
 			
 			// aapt resource value: 0x7f070108
 			public const int filler = 2131165448;
 			
+			// aapt resource value: 0x7f070185
+			public const int footer = 2131165573;
+			
+			// aapt resource value: 0x7f070186
+			public const int formlayout = 2131165574;
+			
+			// aapt resource value: 0x7f070187
+			public const int fpassword_holder = 2131165575;
+			
 			// aapt resource value: 0x7f070069
 			public const int frameLayout1 = 2131165289;
+			
+			// aapt resource value: 0x7f070188
+			public const int frame_container = 2131165576;
+			
+			// aapt resource value: 0x7f070189
+			public const int frgbottom = 2131165577;
 			
 			// aapt resource value: 0x7f070089
 			public const int greybar1 = 2131165321;
@@ -1121,11 +1553,29 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700a7
 			public const int greybar7 = 2131165351;
 			
+			// aapt resource value: 0x7f07018a
+			public const int h1 = 2131165578;
+			
+			// aapt resource value: 0x7f07018b
+			public const int h2 = 2131165579;
+			
 			// aapt resource value: 0x7f0700ad
 			public const int header = 2131165357;
 			
+			// aapt resource value: 0x7f07018c
+			public const int headerOne = 2131165580;
+			
+			// aapt resource value: 0x7f07018d
+			public const int headerThree = 2131165581;
+			
+			// aapt resource value: 0x7f07018e
+			public const int headerTwo = 2131165582;
+			
 			// aapt resource value: 0x7f0700ac
 			public const int header_container = 2131165356;
+			
+			// aapt resource value: 0x7f07018f
+			public const int header_text = 2131165583;
 			
 			// aapt resource value: 0x7f070003
 			public const int holo_black = 2131165187;
@@ -1142,8 +1592,20 @@ namespace ObviTia {
 			// aapt resource value: 0x7f07004f
 			public const int homeBoxesGrid = 2131165263;
 			
+			// aapt resource value: 0x7f070190
+			public const int homePageContentFrame = 2131165584;
+			
 			// aapt resource value: 0x7f0700af
 			public const int icon = 2131165359;
+			
+			// aapt resource value: 0x7f070191
+			public const int image14 = 2131165585;
+			
+			// aapt resource value: 0x7f070192
+			public const int imageButtonTryAgain = 2131165586;
+			
+			// aapt resource value: 0x7f070193
+			public const int imgActionsForWeekTitle = 2131165587;
 			
 			// aapt resource value: 0x7f070034
 			public const int imgButDealBG = 2131165236;
@@ -1163,8 +1625,26 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070038
 			public const int imgDealExpiryBullet = 2131165240;
 			
+			// aapt resource value: 0x7f070194
+			public const int imgFPSubmitLogin = 2131165588;
+			
+			// aapt resource value: 0x7f070195
+			public const int imgHomeActionBorder = 2131165589;
+			
+			// aapt resource value: 0x7f070196
+			public const int imgHomeActionImage = 2131165590;
+			
+			// aapt resource value: 0x7f070197
+			public const int imgHomeFoodDays = 2131165591;
+			
 			// aapt resource value: 0x7f070065
 			public const int imgHomePointBoxBG = 2131165285;
+			
+			// aapt resource value: 0x7f070198
+			public const int imgHomeRecipesBanner = 2131165592;
+			
+			// aapt resource value: 0x7f070199
+			public const int imgHomeTBPtsValue = 2131165593;
 			
 			// aapt resource value: 0x7f0700b6
 			public const int imgSavedDealExpiryBullet = 2131165366;
@@ -1172,8 +1652,23 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700b2
 			public const int imgSavedDealThumb = 2131165362;
 			
+			// aapt resource value: 0x7f07019a
+			public const int imgSearch = 2131165594;
+			
 			// aapt resource value: 0x7f070101
 			public const int imgStoreTableArrow = 2131165441;
+			
+			// aapt resource value: 0x7f07019b
+			public const int imgTitle = 2131165595;
+			
+			// aapt resource value: 0x7f07019c
+			public const int imgTomatoBankMemberStatus = 2131165596;
+			
+			// aapt resource value: 0x7f07019d
+			public const int imgTomatoBankTBImage = 2131165597;
+			
+			// aapt resource value: 0x7f07019e
+			public const int item_back = 2131165598;
 			
 			// aapt resource value: 0x7f0700ce
 			public const int ivBoxBottom = 2131165390;
@@ -1286,6 +1781,36 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700a0
 			public const int layoutStores = 2131165344;
 			
+			// aapt resource value: 0x7f07019f
+			public const int lblCPFirstName = 2131165599;
+			
+			// aapt resource value: 0x7f0701a0
+			public const int lblCPFreebies = 2131165600;
+			
+			// aapt resource value: 0x7f0701a1
+			public const int lblCPLastName = 2131165601;
+			
+			// aapt resource value: 0x7f0701a2
+			public const int lblCPTBSUEmail = 2131165602;
+			
+			// aapt resource value: 0x7f0701a3
+			public const int lblCPTBSUID = 2131165603;
+			
+			// aapt resource value: 0x7f0701a4
+			public const int lblCPTBSUPassword1 = 2131165604;
+			
+			// aapt resource value: 0x7f0701a5
+			public const int lblCPTBSUPassword2 = 2131165605;
+			
+			// aapt resource value: 0x7f0701a6
+			public const int lblChooseStore = 2131165606;
+			
+			// aapt resource value: 0x7f0701a7
+			public const int lblLocationIAteHere = 2131165607;
+			
+			// aapt resource value: 0x7f0701a8
+			public const int lblPleaseSelectStore = 2131165608;
+			
 			// aapt resource value: 0x7f0700a9
 			public const int lblSignupText = 2131165353;
 			
@@ -1301,6 +1826,12 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070016
 			public const int linearLayoutSV1 = 2131165206;
 			
+			// aapt resource value: 0x7f0701a9
+			public const int linearLayout_headerButtons = 2131165609;
+			
+			// aapt resource value: 0x7f0701aa
+			public const int listExpiredSavedDeals = 2131165610;
+			
 			// aapt resource value: 0x7f0700bc
 			public const int listSavedExpiredStoreDeals = 2131165372;
 			
@@ -1310,11 +1841,20 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070103
 			public const int listStoreDeals = 2131165443;
 			
+			// aapt resource value: 0x7f0701ab
+			public const int listStoreDealsDetails = 2131165611;
+			
 			// aapt resource value: 0x7f0700f9
 			public const int listViewStores = 2131165433;
 			
 			// aapt resource value: 0x7f07010c
 			public const int listViewTBPoints = 2131165452;
+			
+			// aapt resource value: 0x7f0701ac
+			public const int llContainer = 2131165612;
+			
+			// aapt resource value: 0x7f0701ad
+			public const int llMainMenu = 2131165613;
 			
 			// aapt resource value: 0x7f0700f2
 			public const int llSDAddressBlock = 2131165426;
@@ -1331,17 +1871,80 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700fa
 			public const int llStoreTable = 2131165434;
 			
+			// aapt resource value: 0x7f0701ae
+			public const int llcoords = 2131165614;
+			
+			// aapt resource value: 0x7f0701af
+			public const int log_out_button = 2131165615;
+			
+			// aapt resource value: 0x7f0701b0
+			public const int log_out_title = 2131165616;
+			
 			// aapt resource value: 0x7f07006c
 			public const int logoTtitleBar = 2131165292;
+			
+			// aapt resource value: 0x7f0701b1
+			public const int menu = 2131165617;
+			
+			// aapt resource value: 0x7f0701b2
+			public const int menu_button = 2131165618;
+			
+			// aapt resource value: 0x7f0701b3
+			public const int middleText = 2131165619;
+			
+			// aapt resource value: 0x7f0701b4
+			public const int mmiconred = 2131165620;
+			
+			// aapt resource value: 0x7f0701b5
+			public const int myRecipesText = 2131165621;
+			
+			// aapt resource value: 0x7f0701b6
+			public const int myStoreHeader = 2131165622;
 			
 			// aapt resource value: 0x7f0700ab
 			public const int overflow_spinner = 2131165355;
 			
+			// aapt resource value: 0x7f0701b7
+			public const int phoneAreaTitle = 2131165623;
+			
+			// aapt resource value: 0x7f0701b8
+			public const int phoneNumber = 2131165624;
+			
+			// aapt resource value: 0x7f0701b9
+			public const int pointbalancetext = 2131165625;
+			
+			// aapt resource value: 0x7f0701ba
+			public const int pointsbutton = 2131165626;
+			
+			// aapt resource value: 0x7f0701bb
+			public const int preferred_store = 2131165627;
+			
+			// aapt resource value: 0x7f0701bc
+			public const int preferred_store_title = 2131165628;
+			
 			// aapt resource value: 0x7f0700d7
 			public const int preview = 2131165399;
 			
+			// aapt resource value: 0x7f0701bd
+			public const int profile = 2131165629;
+			
+			// aapt resource value: 0x7f0701be
+			public const int profile_button = 2131165630;
+			
+			// aapt resource value: 0x7f0701bf
+			public const int profile_title = 2131165631;
+			
 			// aapt resource value: 0x7f0700ae
 			public const int pullDownProgressIndicator = 2131165358;
+			
+			// aapt resource value: 0x7f0701c0
+			public const int push_notification_title = 2131165632;
+			
+			// aapt resource value: 0x7f0701c1
+			public const int push_notifications_button = 2131165633;
+			
+			// aapt resource value: 0x7f0701c2
+			public const int recipesFrame = 2131165634;
 			
 			// aapt resource value: 0x7f0700fc
 			public const int relStoreTable = 2131165436;
@@ -1403,14 +2006,110 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070104
 			public const int rlTBPRel = 2131165444;
 			
+			// aapt resource value: 0x7f0701c3
+			public const int save_item_button = 2131165635;
+			
+			// aapt resource value: 0x7f0701c4
+			public const int save_item_count = 2131165636;
+			
+			// aapt resource value: 0x7f0701c5
+			public const int savedDealCount = 2131165637;
+			
+			// aapt resource value: 0x7f0701c6
+			public const int savedDealCountContainer = 2131165638;
+			
+			// aapt resource value: 0x7f0701c7
+			public const int savedDealRowContainer = 2131165639;
+			
+			// aapt resource value: 0x7f0701c8
+			public const int savedDealRowexpirationCountdownTextView = 2131165640;
+			
+			// aapt resource value: 0x7f0701c9
+			public const int savedDealRowexpirationTextView = 2131165641;
+			
+			// aapt resource value: 0x7f0701ca
+			public const int savedDealRowsubTitleTextView = 2131165642;
+			
+			// aapt resource value: 0x7f0701cb
+			public const int savedDealRowtitleTextView = 2131165643;
+			
+			// aapt resource value: 0x7f0701cc
+			public const int savedExpiredDealsHeader = 2131165644;
+			
 			// aapt resource value: 0x7f070005
 			public const int screen = 2131165189;
+			
+			// aapt resource value: 0x7f0701cd
+			public const int searchLayout = 2131165645;
+			
+			// aapt resource value: 0x7f0701ce
+			public const int section_title = 2131165646;
+			
+			// aapt resource value: 0x7f0701cf
+			public const int signupQuestion_firstLine = 2131165647;
+			
+			// aapt resource value: 0x7f0701d0
+			public const int signupQuestion_no = 2131165648;
+			
+			// aapt resource value: 0x7f0701d1
+			public const int signupQuestion_secondLine = 2131165649;
+			
+			// aapt resource value: 0x7f0701d2
+			public const int signupQuestion_yes = 2131165650;
+			
+			// aapt resource value: 0x7f0701d3
+			public const int spinnerLCState = 2131165651;
+			
+			// aapt resource value: 0x7f0701d4
+			public const int spinnerLCStore = 2131165652;
 			
 			// aapt resource value: 0x7f070075
 			public const int stateSpinner = 2131165301;
 			
+			// aapt resource value: 0x7f0701d5
+			public const int stateUmbrellaSpinner = 2131165653;
+			
+			// aapt resource value: 0x7f0701d6
+			public const int storeAddress = 2131165654;
+			
+			// aapt resource value: 0x7f0701d7
+			public const int storeHours = 2131165655;
+			
+			// aapt resource value: 0x7f0701d8
+			public const int storeHoursHeader = 2131165656;
+			
+			// aapt resource value: 0x7f0701d9
+			public const int storeMapLink = 2131165657;
+			
+			// aapt resource value: 0x7f0701da
+			public const int storeRow = 2131165658;
+			
+			// aapt resource value: 0x7f0701db
+			public const int storeRow_address = 2131165659;
+			
+			// aapt resource value: 0x7f0701dc
+			public const int storeRow_distance = 2131165660;
+			
+			// aapt resource value: 0x7f0701dd
+			public const int storeRow_name = 2131165661;
+			
+			// aapt resource value: 0x7f0701de
+			public const int storeRow_state = 2131165662;
+			
 			// aapt resource value: 0x7f070077
 			public const int storeSpinner = 2131165303;
+			
+			// aapt resource value: 0x7f0701df
+			public const int storeUmbrellaSpinner = 2131165663;
+			
+			// aapt resource value: 0x7f0701e0
+			public const int store_button = 2131165664;
+			
+			// aapt resource value: 0x7f0701e1
+			public const int store_messages_button = 2131165665;
+			
+			// aapt resource value: 0x7f0701e2
+			public const int storename = 2131165666;
 			
 			// aapt resource value: 0x7f070113
 			public const int svSUS2 = 2131165459;
@@ -1418,8 +2117,23 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070015
 			public const int tbSUSV = 2131165205;
 			
+			// aapt resource value: 0x7f0701e3
+			public const int tbToggleFreebies = 2131165667;
+			
 			// aapt resource value: 0x7f0700b0
 			public const int text = 2131165360;
+			
+			// aapt resource value: 0x7f0701e4
+			public const int textView1 = 2131165668;
+			
+			// aapt resource value: 0x7f0701e5
+			public const int textView2 = 2131165669;
+			
+			// aapt resource value: 0x7f0701e6
+			public const int textViewNoNetwork = 2131165670;
+			
+			// aapt resource value: 0x7f0701e7
+			public const int titleEditProfile = 2131165671;
 			
 			// aapt resource value: 0x7f07011a
 			public const int toggleButtonTBSU = 2131165466;
@@ -1433,11 +2147,38 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700cd
 			public const int toggleWelcome = 2131165389;
 			
+			// aapt resource value: 0x7f0701e8
+			public const int tomatoBankPointsLayout = 2131165672;
+			
+			// aapt resource value: 0x7f0701e9
+			public const int toolbar = 2131165673;
+			
+			// aapt resource value: 0x7f0701ea
+			public const int toolbar_title_text = 2131165674;
+			
+			// aapt resource value: 0x7f0701eb
+			public const int totalTBPoints = 2131165675;
+			
+			// aapt resource value: 0x7f0701ec
+			public const int tvFPUsername = 2131165676;
+			
+			// aapt resource value: 0x7f0701ed
+			public const int tvTitle = 2131165677;
+			
+			// aapt resource value: 0x7f0701ee
+			public const int txtActionsForWeek = 2131165678;
+			
+			// aapt resource value: 0x7f0701ef
+			public const int txtAppleberryHeader = 2131165679;
+			
 			// aapt resource value: 0x7f0700e7
 			public const int txtAskText = 2131165415;
 			
 			// aapt resource value: 0x7f070110
 			public const int txtCreateAccountHeading = 2131165456;
+			
+			// aapt resource value: 0x7f0701f0
+			public const int txtCurrentWeek = 2131165680;
 			
 			// aapt resource value: 0x7f070040
 			public const int txtDealContent = 2131165248;
@@ -1484,11 +2225,20 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070070
 			public const int txtGlobalSavedCount = 2131165296;
 			
+			// aapt resource value: 0x7f0701f1
+			public const int txtHomeActionPriceText = 2131165681;
+			
+			// aapt resource value: 0x7f0701f2
+			public const int txtHomeActionPriceValue = 2131165682;
+			
 			// aapt resource value: 0x7f07005e
 			public const int txtHomeEarnLabel = 2131165278;
 			
 			// aapt resource value: 0x7f07005f
 			public const int txtHomeEarnText = 2131165279;
+			
+			// aapt resource value: 0x7f0701f3
+			public const int txtHomeExpiresSoon = 2131165683;
 			
 			// aapt resource value: 0x7f070060
 			public const int txtHomeExpiryText = 2131165280;
@@ -1508,6 +2258,9 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070067
 			public const int txtHomePointsLabel = 2131165287;
 			
+			// aapt resource value: 0x7f0701f4
+			public const int txtHomeRecipesTilesCountText = 2131165684;
+			
 			// aapt resource value: 0x7f070052
 			public const int txtHomeSavedDealCount = 2131165266;
 			
@@ -1520,8 +2273,20 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070055
 			public const int txtHomeStoreDealLabel = 2131165269;
 			
+			// aapt resource value: 0x7f0701f5
+			public const int txtHomeStoreDealsCount = 2131165685;
+			
+			// aapt resource value: 0x7f0701f6
+			public const int txtHomeTBPtValue = 2131165686;
+			
+			// aapt resource value: 0x7f0701f7
+			public const int txtHomeTBPtValueText = 2131165687;
+			
 			// aapt resource value: 0x7f07005b
 			public const int txtHomeWeekActionHeading = 2131165275;
+			
+			// aapt resource value: 0x7f0701f8
+			public const int txtInitialScreenHeader = 2131165688;
 			
 			// aapt resource value: 0x7f070083
 			public const int txtJoin = 2131165315;
@@ -1564,6 +2329,9 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f070093
 			public const int txtNavTomatoBankPoints = 2131165331;
+			
+			// aapt resource value: 0x7f0701f9
+			public const int txtNoSearch = 2131165689;
 			
 			// aapt resource value: 0x7f0700de
 			public const int txtPromoText = 2131165406;
@@ -1628,6 +2396,12 @@ namespace ObviTia {
 			// aapt resource value: 0x7f0700b3
 			public const int txtSavedDealTitle = 2131165363;
 			
+			// aapt resource value: 0x7f0701fa
+			public const int txtSelectStateLabel = 2131165690;
+			
+			// aapt resource value: 0x7f0701fb
+			public const int txtSelectStoreLabel = 2131165691;
+			
 			// aapt resource value: 0x7f0700c6
 			public const int txtSettingsDealMessageLabel = 2131165382;
 			
@@ -1658,6 +2432,9 @@ namespace ObviTia {
 			// aapt resource value: 0x7f070073
 			public const int txtSignInHeading = 2131165299;
 			
+			// aapt resource value: 0x7f0701fc
+			public const int txtSignupAskDesciption = 2131165692;
+			
 			// aapt resource value: 0x7f0700fb
 			public const int txtStateHeading = 2131165435;
 			
@@ -1675,6 +2452,9 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f07010a
 			public const int txtTBDescriptionLabel = 2131165450;
+			
+			// aapt resource value: 0x7f0701fd
+			public const int txtTBFLogin_ForgotPassword = 2131165693;
 			
 			// aapt resource value: 0x7f070028
 			public const int txtTBID = 2131165224;
@@ -1721,6 +2501,15 @@ namespace ObviTia {
 			// aapt resource value: 0x7f07006d
 			public const int txtTitle = 2131165293;
 			
+			// aapt resource value: 0x7f0701fe
+			public const int txtTomatoBankPointText = 2131165694;
+			
+			// aapt resource value: 0x7f0701ff
+			public const int txtTomatoBankPointValue = 2131165695;
+			
+			// aapt resource value: 0x7f070200
+			public const int txtTop = 2131165696;
+			
 			// aapt resource value: 0x7f07003e
 			public const int txtUPCCode = 2131165246;
 			
@@ -1748,6 +2537,9 @@ namespace ObviTia {
 			// aapt resource value: 0x7f07002a
 			public const int vTBSUGreyBar6 = 2131165226;
 			
+			// aapt resource value: 0x7f070201
+			public const int version_number = 2131165697;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1758,11 +2550,110 @@ namespace ObviTia {
 		
 		public class Layout {
 			
+			// aapt resource value: 0x7f030026
+			public const int ActionbarView = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int ChangeLocation = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int Container = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int DealsList = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int DealsListContent = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int DefaultOverlayMainLayout = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int FrameTemplate = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int Home = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int InitialScreen = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int ListOfStoresRow = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int LoginAsLink = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int MainLayout = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int NavItem = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int NavPointsLink = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int NoNetwork = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int PageLayout = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int SavedDealItem = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int SavedDeals = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int SettingsView = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int Share = 2130903097;
+			
+			// aapt resource value: 0x7f03003a
+			public const int StoreSingle = 2130903098;
+			
+			// aapt resource value: 0x7f03003b
+			public const int Storelocator = 2130903099;
+			
+			// aapt resource value: 0x7f03003c
+			public const int SubToolbar = 2130903100;
+			
+			// aapt resource value: 0x7f03003d
+			public const int TBLoginWith = 2130903101;
+			
+			// aapt resource value: 0x7f03003e
+			public const int TestProfile = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int TomatoBankSignupLayout = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int TomatoBankSignupStep2Layout = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int UmbrellaSelectLocation = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int UmbrellaSignupAsk = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int UserLogin = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int ab_main = 2130903108;
+			
 			// aapt resource value: 0x7f030000
 			public const int actionbar = 2130903040;
 			
 			// aapt resource value: 0x7f030001
 			public const int actionbar_item = 2130903041;
+			
+			// aapt resource value: 0x7f030045
+			public const int actionsforweek = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int activity_main2 = 2130903110;
 			
 			// aapt resource value: 0x7f030002
 			public const int blankspinner = 2130903042;
@@ -1784,6 +2675,15 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f030008
 			public const int HomeLayout = 2130903048;
+			
+			// aapt resource value: 0x7f030047
+			public const int dealitemlistview = 2130903111;
+			
+			// aapt resource value: 0x7f030048
+			public const int extra_text_subtoolbar = 2130903112;
+			
+			// aapt resource value: 0x7f030049
+			public const int forgotpassword = 2130903113;
 			
 			// aapt resource value: 0x7f030009
 			public const int item_menu = 2130903049;
@@ -1842,6 +2742,15 @@ namespace ObviTia {
 			// aapt resource value: 0x7f03001b
 			public const int SignupFlow = 2130903067;
 			
+			// aapt resource value: 0x7f03004a
+			public const int screen_content = 2130903114;
+			
+			// aapt resource value: 0x7f03004b
+			public const int screen_point_activity = 2130903115;
+			
+			// aapt resource value: 0x7f03004c
+			public const int screen_point_detail = 2130903116;
+			
 			// aapt resource value: 0x7f03001c
 			public const int spinneritem = 2130903068;
 			
@@ -1871,6 +2780,9 @@ namespace ObviTia {
 			
 			// aapt resource value: 0x7f030025
 			public const int TBSignup2 = 2130903077;
+			
+			// aapt resource value: 0x7f03004d
+			public const int tblist_row = 2130903117;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -101,7 +101,7 @@ namespace ObviTia
 			if(menu != null)
 			{
 				DrawerLayout m_Drawer = Activity.FindViewById<DrawerLayout> (Resource.Id.drawer_layout);
-				ListView m_DrawerList = Activity.FindViewById<ListView> (Resource.Id.drawer_list);
+				ListView m_DrawerList = Activity.FindViewById<ListView> (Resource.Id.left_drawer);
 				menu.Click += (sender, e) => {
 					if(m_Drawer != null && m_DrawerList != null)
 					{

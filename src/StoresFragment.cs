@@ -93,7 +93,7 @@ namespace ObviTia
 				// The drawer is looked up in the host activity, not in this fragment's view; if
 				// either part is missing, the menu button does nothing.
 				DrawerLayout m_Drawer = Activity.FindViewById<DrawerLayout> (Resource.Id.drawer_layout);
-				ListView m_DrawerList = Activity.FindViewById<ListView> (Resource.Id.drawer_list);
+				ListView m_DrawerList = Activity.FindViewById<ListView> (Resource.Id.left_drawer);
 				menu.Click += (sender, e) => {
 					if(m_Drawer != null && m_DrawerList != null)
 					{

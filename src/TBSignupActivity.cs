@@ -335,6 +335,7 @@ namespace ObviTia
 
 			NotificationCompat.Builder builder = new NotificationCompat.Builder(this)				
 					.SetAutoCancel(true)
+					.SetContentIntent(resultPendingIntent)
 					.SetContentTitle("Tomato Bank Bonus Points!")
 					.SetSmallIcon(Resource.Drawable.iconv3)				
 					.SetContentText("Thanks for registering with Tomato Bank! As a thank you, we have given you a credit of " + Global.SitecoreSettings.TBSignupBonusPoints.ToString() + " points!");

@@ -246,8 +246,8 @@ namespace ObviTia
 			// hosting activity. If the host has neither, tapping the menu icon does nothing.
 			if(ImageMenu2 != null)
 			{
-				DrawerLayout m_Drawer = Activity.FindViewById<DrawerLayout>(Resource.Id.drawerLayout);
-				ListView m_DrawerList = Activity.FindViewById<ListView>(Resource.Id.drawerList);
+				DrawerLayout m_Drawer = Activity.FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
+				ListView m_DrawerList = Activity.FindViewById<ListView>(Resource.Id.left_drawer);
 
 				ImageMenu2.Click += delegate
 				{

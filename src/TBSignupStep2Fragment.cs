@@ -82,7 +82,7 @@ namespace ObviTia
 				CreateLocalNote();
 
 				Global.CurrentUser = NewUser;
-				Activity.SupportFragmentManager.BeginTransaction ().Replace (Resource.Id.container, new HomeFragment ()).Commit ();
+				Activity.SupportFragmentManager.BeginTransaction ().Replace (Resource.Id.content_frame, new HomeFragment ()).Commit ();
 			}
 
 		}
@@ -98,6 +98,7 @@ namespace ObviTia
 
 			Android.Support.V4.App.NotificationCompat.Builder builder = new Android.Support.V4.App.NotificationCompat.Builder (Activity)
 					.SetAutoCancel(true)
+					.SetContentIntent(resultPendingIntent)
 					.SetContentTitle("Tomato Bank Bonus Points!")
 				.SetSmallIcon(Resource.Drawable.logo)
 				.SetContentText("Thanks for registering with Tomato Bank! As a thank you, we have given you a credit of"+Global.SitecoreSettings.TBSignupBonusPoints.ToString()+" points!");
