@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -69,6 +70,10 @@ namespace Android
 			Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataDir);
 			foreach (var r in app.GetReferencedAssemblies())
 				try { Assembly.Load(r); } catch (System.Exception) { }
+			// A phone has one SQLite: Mono.Data.Sqlite's "sqlite3" is the library that sqlite-net loads,
+			// so both keep the same file locks on the app's database.
+			foreach (var a in AppDomain.CurrentDomain.GetAssemblies().Where(a => a.GetName().Name == "Mono.Data.Sqlite"))
+				NativeLibrary.SetDllImportResolver(a, (name, asm, path) => name == "sqlite3" ? NativeLibrary.Load("e_sqlite3", asm, path) : IntPtr.Zero);
 			var manifest = Path.Combine(AppDir, "Properties", "AndroidManifest.xml");
 			PackageName = (File.Exists(manifest) ? (string)XDocument.Load(manifest).Root.Attribute("package") : null) ?? app.GetName().Name.ToLowerInvariant();
 			var launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
