@@ -19,16 +19,14 @@ namespace ObviTia
 	{
 		int index;
 		List<MobileDeal> deals;
-		// True when the deals paged are the saved deals; the save button reads SavedDeals itself.
-		bool isSaved;
 		View view;
 		System.Timers.Timer timer;
 
+		// isSaved: whether the deals paged are the saved ones; the save button reads SavedDeals itself.
 		public DealDetailsFragment(int index, List<MobileDeal> deals, bool isSaved)
 		{
 			this.index = index;
 			this.deals = deals;
-			this.isSaved = isSaved;
 		}
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
