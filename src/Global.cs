@@ -294,7 +294,7 @@ namespace ObviTia
 					
 					
 					//Circumference To Total Longitudinal Degrees
-					var totalDegrees = Math.Cos(Longitude)*40075;
+					var totalDegrees = Math.Cos(lat)*40075;
 					
 					// Distance(m) / 1000 * (360 / totalDegrees)
 					radiusinDegrees = radiusInMeters / 1000 * (360/totalDegrees);
@@ -312,17 +312,17 @@ namespace ObviTia
 					
 					// The corners are taken in order: north-east, north-west, south-west,
 					// south-east.
-					var point1_lat = lat + deltaDistanceDegrees;
-					var point1_long = lng + deltaDistanceMeters;
+					var point1_lat = lat + deltaDistanceMeters;
+					var point1_long = lng + deltaDistanceDegrees;
 					
-					var point2_lat = lat + deltaDistanceDegrees;
-					var point2_long = lng - deltaDistanceMeters;
+					var point2_lat = lat + deltaDistanceMeters;
+					var point2_long = lng - deltaDistanceDegrees;
 					
-					var point3_lat = lat - deltaDistanceDegrees;
-					var point3_long = lng - deltaDistanceMeters;
+					var point3_lat = lat - deltaDistanceMeters;
+					var point3_long = lng - deltaDistanceDegrees;
 					
-					var point4_lat = lat - deltaDistanceDegrees;
-					var point4_long = lng + deltaDistanceMeters;
+					var point4_lat = lat - deltaDistanceMeters;
+					var point4_long = lng + deltaDistanceDegrees;
 					
 					
 					point1_lat *= 57.29577951308232;
@@ -554,6 +554,7 @@ namespace ObviTia
 							tbUser.IsLoggedIn = localUser.IsLoggedIn;
 							
 							tbUser.IsLoggedIntoApp = localUser.IsLoggedIntoApp;
+							tbUser.ShowedPushPrompt = tbUser.ShowedPushPrompt || localUser.ShowedPushPrompt;
 							
 							// Update writes to the row with the matching key, so id is set to 1 to
 							// target the stored profile row.

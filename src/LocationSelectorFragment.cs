@@ -173,6 +173,7 @@ namespace ObviTia
 					Global.CurrentUser.LocalStoreID = Convert.ToInt32(CurrentStore.StoreNumber);
 					Global.CurrentUser.id = 1;
 					Global.conn.Update(Global.CurrentUser);
+					Global.LoadDeals(Global.CurrentUser);
 
 					var client = new RestSharp.RestClient(Global.WebServiceRoot + "/MobileWebServices/TBAuth.asmx" + ("/UpdateUser"));
 					var request = new RestSharp.RestRequest(RestSharp.Method.POST);

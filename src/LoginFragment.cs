@@ -66,6 +66,7 @@ namespace ObviTia
 
 					Global.prThisUser=null;
 					Global.CurrentUser = CurrentUser;
+					Global.LoadDeals(CurrentUser);
 
 					// replace drawer
 

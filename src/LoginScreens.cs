@@ -267,7 +267,8 @@ namespace ObviTia
 				TBSignupTextView.SetTextColor(Color.White);	
 				TBSignupTextView.SetTextSize(Android.Util.ComplexUnitType.Sp, 18);
 				TBSignupTextView.Click += delegate { 
-					StartActivity (typeof (TBSignupActivity));	
+					Global.intendsToTBSignUp = true;
+					StartActivity (typeof (LocationSelector));	
 				};  
 			}
 		}
@@ -639,6 +640,7 @@ namespace ObviTia
 				Console.WriteLine ("go to details for this store" + ThisStore.DisplayName);
 				Android.Support.V4.App.FragmentTransaction transaction 			= c.SupportFragmentManager.BeginTransaction();
 				transaction.Replace(Resource.Id.content_frame, new StoreDetailsFragment(ThisStore));
+				transaction.AddToBackStack("AddingStoreDetailsFragment");
 				transaction.Commit();
 			};
 			LinearLayout ThisRow							= view.FindViewById<LinearLayout> (Resource.Id.storeRow);

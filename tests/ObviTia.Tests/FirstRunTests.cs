@@ -112,7 +112,7 @@ public class FirstRunTests
     public void MemberSignsUpInTwoSteps()
     {
         using var service = new Service(new ServiceData().WithDeals());
-        using Phone first = new(), fromHome = new();
+        using Phone first = new(), fromHome = new(), fromLogIn = new();
         string[] step1 = { "type editText1 Sam", "type editText2 Lee", "type EditText03 sam@test.example", "type EditText01 secret1", "type EditText02 secret1", "click buttonNextTBSU" };
         var o = first.Run(service, new[] { "click btnInitialScreen_No", "click signupQuestion_yes", "click btnSaveAndContinue" }.Then(step1)
             .Then("screen", "type editTextTBID 9185550177", "click buttonDone", "wait 300", "screen", "notifications"));
@@ -128,6 +128,12 @@ public class FirstRunTests
         Assert.Contains("#txtTomatoBankPointValue \"500\"", Screens(o)[1]);
         Assert.Contains("Tomato Bank Bonus Points!", o);
         AssertSignedUp(fromHome, service, "Sam");
+
+        // The log-in screen's link picks a store first, as the sign-up question's "yes" does.
+        o = fromLogIn.Run(service, new[] { "click btnInitialScreen_Yes", "click textView1", "select stateUmbrellaSpinner 1", "click btnSaveAndContinue" }.Then(step1)
+            .Then("type editTextTBID 9185550199", "click buttonDone", "wait 300", "dialog Cancel", "screen"));
+        Assert.Contains("#txtHomeRecipesTilesCountText \"Austin Deals\"", Screens(o)[0]);
+        Assert.Equal(3, fromLogIn.User().LocalStoreID);
     }
 
     static void AssertSignedUp(Phone phone, Service service, string name)

@@ -157,13 +157,13 @@ public class GlobalTests : IClassFixture<GlobalTests.StoresService>
         Global.CurrentUser = new MobileUser { LocalStoreID = 1 };
         var p = Global.PolygonPoints;
         Assert.Equal(4, p.Count);
-        Assert.Equal(p[0].X, p[1].X);
-        Assert.Equal(p[2].X, p[3].X);
-        Assert.Equal(p[0].Y, p[3].Y);
-        Assert.Equal(p[1].Y, p[2].Y);
-        Assert.Equal(36.144, (p[0].X + p[2].X) / 2, 9);
-        Assert.Equal(-95.970, (p[0].Y + p[1].Y) / 2, 9);
-        Assert.All(p, c => Assert.InRange(Math.Abs(c.X - 36.144) + Math.Abs(c.Y + 95.970), 1e-4, 0.01));
+        // North-east, north-west, south-west, south-east: 100 m along each diagonal.
+        int[] north = { 1, 1, -1, -1 }, east = { 1, -1, -1, 1 };
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.Equal(36.144 + north[i] * 0.000635, p[i].X, 1e-5);
+            Assert.Equal(-95.970 + east[i] * 0.000787, p[i].Y, 1e-5);
+        }
     }
 
     [Fact]

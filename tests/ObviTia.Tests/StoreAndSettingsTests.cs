@@ -38,7 +38,7 @@ public class StoreAndSettingsTests
         using var service = new Service(new ServiceData());
         using var phone = new Phone();
         var o = phone.Run(service, Steps.AppOnly.Then(Menu(4)).Then("click btnStoreByState", "row listViewStores 0 btnSelectStore", "screen",
-            "click phoneNumber", "screen", "dialog OK", "click storeMapLink", "intents"));
+            "click phoneNumber", "screen", "dialog OK", "click storeMapLink", "intents", "back", "screen"));
         var s = Screens(o);
         Assert.Contains("#storeAddress \"1500 E 15th St Suite 100 Tulsa, OK 71000\"", s[0]);
         Assert.Contains("#storeHours \"Mon-Sat 6am-11pm\\nSun 7am-9pm\"", s[0]);
@@ -46,6 +46,7 @@ public class StoreAndSettingsTests
         var intents = Intents(o);
         Assert.Contains("tel:9185550101", intents[0]);
         Assert.Contains("http://maps.test/?q=36.144,-95.97", intents[1]);
+        Assert.Contains("#storeRow_name \"DortaNo Cherry Street\"", s[2]);
     }
 
     [Fact]
@@ -106,13 +107,19 @@ public class StoreAndSettingsTests
     public void ChangeStoreFromSettingsIsSavedLocallyAndAtTheService()
     {
         using var service = new Service(new ServiceData().WithDeals().Member());
-        using var phone = new Phone();
-        var s = Screens(phone.Run(service, Steps.Member.Then(Menu(5)).Then("click store_button", "screen", "select spinnerLCState 1", "click btnSaveLocation", "wait 500", "screen").Then(Menu(0, "menu_button")).Then("screen")));
+        using Phone phone = new(), appOnly = new();
+        string[] change = { "click store_button", "screen", "select spinnerLCState 1", "click btnSaveLocation", "wait 500", "screen" };
+        var s = Screens(phone.Run(service, Steps.Member.Then(Menu(5)).Then(change).Then(Menu(0, "menu_button")).Then("screen")));
         Assert.Contains("#text1 \"DortaNo Cherry Street\"", s[0]);
         Assert.Contains("#preferred_store \"(Austin)\"", s[1]);
         Assert.Contains("#txtHomeRecipesTilesCountText \"Austin Deals\"", s[2]);
+        Assert.Contains("#txtHomeStoreDealCount \"1\"", s[2]);
         Assert.Equal(3, phone.User().LocalStoreID);
         Assert.Equal("3", (string)service.Member().Element("LocalStoreID"));
+
+        s = Screens(appOnly.Run(service, Steps.AppOnly.Then(Menu(5)).Then(change).Then(Menu(0, "menu_button")).Then("screen")));
+        Assert.Contains("#txtHomeStoreDealCount \"1\"", s[2]);
+        Assert.Equal(3, appOnly.User().LocalStoreID);
     }
 
     [Fact]
@@ -138,13 +145,15 @@ public class StoreAndSettingsTests
     {
         using var service = new Service(new ServiceData().WithDeals().Member());
         using var phone = new Phone();
-        var s = Screens(phone.Run(service, Steps.AppOnly.Then("click drawerButton", "row left_drawer 0 NavTBLogin", "click TextViewForgotPasswordSIBottom", "screen", "back",
+        var s = Screens(phone.Run(service, Steps.AppOnlyAt(1, 0).Then("click drawerButton", "row left_drawer 0 NavTBLogin", "click TextViewForgotPasswordSIBottom", "screen", "back",
             "click TextViewTBSignUpSIBottom", "screen", "back", "type TextTomatoMemberNumberSignUpInput 9185550142", "type TextPasswordSignUpInput wrong",
             "key TextPasswordSignUpInput enter", "screen", "type TextPasswordSignUpInput tomato123", "key TextPasswordSignUpInput enter", "wait 300", "screen")));
         Assert.Contains("#tvTitle \"Forgot Password\"", s[0]);
         Assert.Contains("#h1 \"Join Tomato Bank\"", s[1]);
         Assert.Contains("#TextViewErrorMessageLogin \"invalid credentials\"", s[2]);
         Assert.Contains("#txtTomatoBankPointValue \"1,250\"", s[3]);
+        Assert.Contains("#txtHomeRecipesTilesCountText \"Tulsa Deals\"", s[3]);
+        Assert.Contains("#txtHomeStoreDealCount \"3\"", s[3]);
         var user = phone.User();
         Assert.Equal(ServiceData.MemberId, user.UserProfileID);
         Assert.True(user.IsLoggedIntoApp);
@@ -153,8 +162,8 @@ public class StoreAndSettingsTests
     [Fact]
     public void PushRegistersWithTheStorePostsMessagesAndUnregisters()
     {
-        using var service = new Service(new ServiceData());
-        using var phone = new Phone();
+        using var service = new Service(new ServiceData().Member(prompted: false));
+        using Phone phone = new(), member = new();
         var o = phone.Run(service, Steps.AppOnlyAt(0, 1).SkipLast(1).ToArray().Then("dialog OK", "push Half-price tacos today", "notifications").Then(Menu(5))
             .Then("click push_notifications_button", "click push_notifications_button", "push Another deal", "notifications"));
         Assert.Contains("registered for store 2", service.Log);
@@ -162,5 +171,10 @@ public class StoreAndSettingsTests
         var notes = Notifications(o);
         Assert.Contains("\"New Deal Added!\" \"Half-price tacos today\"", notes[0]);
         Assert.DoesNotContain("Another deal", notes[1]);
+
+        // The question is asked once: a member's answer outlasts the profile the service sends on a restart.
+        const string question = "Would you like to receive push notifications?";
+        Assert.Contains(question, member.Run(service, Steps.Member.Then("screen", "dialog OK")));
+        Assert.DoesNotContain(question, member.Run(service, "wait 300", "screen"));
     }
 }
