@@ -209,7 +209,8 @@ namespace ObviTia
 			var stackBuilder = Android.Support.V4.App.TaskStackBuilder.Create(f);
 			stackBuilder.AddParentStack((Java.Lang.Class)Java.Lang.Class.FromType(typeof(HomeActivity)));
 			stackBuilder.AddNextIntent(intent);
-			var pendingIntent = stackBuilder.GetPendingIntent(0, (int)PendingIntentFlags.UpdateCurrent);
+			// A request code of its own keeps the push's pending intent for HomeActivity and its extras.
+			var pendingIntent = stackBuilder.GetPendingIntent(1, (int)PendingIntentFlags.UpdateCurrent);
 			
 			
 			var currentDate = System.DateTime.Now;
@@ -234,9 +235,10 @@ namespace ObviTia
 			
 			var notificationMgr = (NotificationManager)f.GetSystemService(Context.NotificationService);
 			
-			// Posted under the tag and id that CancelLocalNotification cancels, at once inside the last 24 hours.
+			// Posted under the tag and id that CancelLocalNotification cancels, at once inside the last 24 hours,
+			// else later if the deal is still saved then.
 			Action post = () => notificationMgr.Notify(deal.SitecoreID, notificationID, notificationBuilder.Build());
-			if (diffResult.Ticks <= 0) post(); else new Android.OS.Handler().PostDelayed(post, (long)diffResult.TotalMilliseconds);
+			if (diffResult.Ticks <= 0) post(); else new Android.OS.Handler().PostDelayed(() => { if (SavedDeals.Exists(a => a.SitecoreID == deal.SitecoreID)) post(); }, (long)diffResult.TotalMilliseconds);
 		}
 		
 		

@@ -1,6 +1,7 @@
 // Stand-in for PushSharp.Client (the Android client of PushSharp) with Google's push service behind
-// it: Register issues a registration id and hands it to the push service that the app's receiver
-// names; the device's `push MESSAGE` reaches that service's OnMessage.
+// it: Register issues a registration id, which the service keeps across starts of the app (here in
+// the app's shared preferences), and hands it to the push service that the app's receiver names; the
+// device's `push MESSAGE` is Google's RECEIVE broadcast, which the receiver hands to that service.
 using System;
 using System.Linq;
 using Android.App;
@@ -10,8 +11,12 @@ namespace PushSharp.Client
 {
 	public static class PushClient
 	{
-		static string registrationId = "";
-		static PushHandlerServiceBase service;
+		const string RegistrationKey = "registration_id";
+
+		static ISharedPreferences Registration(Context context)
+		{
+			return (context.ApplicationContext ?? context).GetSharedPreferences("pushsharp_client", FileCreationMode.Private);
+		}
 
 		public static void CheckDevice(Context context) { }
 
@@ -19,29 +24,25 @@ namespace PushSharp.Client
 
 		public static void Register(Context context, params string[] senderIds)
 		{
-			service = CreateService(context);
-			registrationId = Guid.NewGuid().ToString();
-			Android.Device.PushDelivery = message => {
-				var intent = new Intent();
-				intent.PutExtra("message", message);
-				service.OnMessage(service, intent);
-			};
+			var registrationId = Guid.NewGuid().ToString();
+			Registration(context).Edit().PutString(RegistrationKey, registrationId).Commit();
+			var service = CreateService(context);
 			service.OnRegistered(service, registrationId);
 		}
 
 		public static void UnRegister(Context context)
 		{
-			if (registrationId == "")
+			var id = GetRegistrationId(context);
+			if (id == "")
 				return;
-			var id = registrationId;
-			registrationId = "";
-			Android.Device.PushDelivery = null;
+			Registration(context).Edit().Remove(RegistrationKey).Commit();
+			var service = CreateService(context);
 			service.OnUnRegistered(service, id);
 		}
 
 		public static string GetRegistrationId(Context context)
 		{
-			return registrationId;
+			return Registration(context).GetString(RegistrationKey, "");
 		}
 
 		// The service is the type argument of the app's PushHandlerBroadcastReceiverBase<TService> subclass.
@@ -49,7 +50,12 @@ namespace PushSharp.Client
 		{
 			var receiver = context.GetType().Assembly.GetTypes().First(t => t.BaseType != null && t.BaseType.IsGenericType
 				&& t.BaseType.GetGenericTypeDefinition() == typeof(PushHandlerBroadcastReceiverBase<>));
-			var s = (PushHandlerServiceBase)Activator.CreateInstance(receiver.BaseType.GetGenericArguments()[0]);
+			return CreateService(context, receiver.BaseType.GetGenericArguments()[0]);
+		}
+
+		internal static PushHandlerServiceBase CreateService(Context context, Type serviceType)
+		{
+			var s = (PushHandlerServiceBase)Activator.CreateInstance(serviceType);
 			s.Attach(context.ApplicationContext ?? context);
 			return s;
 		}
@@ -90,6 +96,13 @@ namespace PushSharp.Client
 
 	public abstract class PushHandlerBroadcastReceiverBase<TService> : BroadcastReceiver where TService : PushHandlerServiceBase
 	{
-		public override void OnReceive(Context context, Intent intent) { }
+		/// <summary>A message from Google's service reaches the app's service while a registration is held.</summary>
+		public override void OnReceive(Context context, Intent intent)
+		{
+			if (intent.Action != "com.google.android.c2dm.intent.RECEIVE" || PushClient.GetRegistrationId(context) == "")
+				return;
+			var service = PushClient.CreateService(context, typeof(TService));
+			service.OnMessage(service, intent);
+		}
 	}
 }

@@ -34,9 +34,6 @@ namespace Android
 
 	public static class Device
 	{
-		/// <summary>Set by the push service stand-in once the app registers; the push command calls it on the UI thread.</summary>
-		public static Action<string> PushDelivery;
-
 		public static Assembly App { get; private set; }
 		public static string AppDir { get; private set; }
 		public static string DataDir { get; private set; }
@@ -524,10 +521,16 @@ namespace Android
 			return "location " + latitude.ToString(CultureInfo.InvariantCulture) + " " + longitude.ToString(CultureInfo.InvariantCulture) + " delivered to " + targets.Count + " listener(s)";
 		});
 
+		/// <summary>Google's push service delivers the message as a RECEIVE broadcast to the app's receiver that
+		/// filters for it; the receiver decides whether the app takes it.</summary>
 		public static string Push(string message) => Command(() => {
-			var deliver = PushDelivery ?? throw new DeviceException("the app is not registered for push messages");
-			deliver(message);
-			return "push delivered";
+			const string receive = "com.google.android.c2dm.intent.RECEIVE";
+			var type = App.GetTypes().FirstOrDefault(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && t.GetCustomAttribute<BroadcastReceiverAttribute>() != null
+				&& t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(receive)))
+				?? throw new DeviceException("the app has no receiver for " + receive);
+			var intent = new Intent(receive).PutExtra("message", message);
+			Safe(() => ((BroadcastReceiver)Activator.CreateInstance(type)).OnReceive(Application.Instance, intent));
+			return "push broadcast to " + type.Name;
 		});
 
 		public static string Notifications() => Command(() => {

@@ -33,19 +33,22 @@ public class DealTests
     [Fact]
     public void SavingAndUnsavingADeal()
     {
-        using var service = new Service(new ServiceData().WithDeals());
+        // "Soon Deal"'s reminder is due 30 s after the data is made: it is saved before then and unsaved at once.
+        using var service = new Service(new ServiceData().WithDeals().Deal("Soon Deal", 24 + 30 / 3600.0));
         using var phone = new Phone();
-        const string save = "row listStoreDeals 1 deal_image_save";
-        var o = phone.Run(service, Steps.AppOnly.Then(StoreDeals).Then(save, "screen", "notifications", save, "screen", "notifications",
-            save, "back", "screen", "click imgHomeRecipesBanner", "wait 300", "screen"));
+        const string save = "row listStoreDeals 1 deal_image_save", saveSoon = "row listStoreDeals 3 deal_image_save";
+        var o = phone.Run(service, Steps.AppOnly.Then(StoreDeals).Then(saveSoon, "notifications", saveSoon, save, "screen", "notifications", save, "screen", "notifications",
+            save, "back", "screen", "click imgHomeRecipesBanner", "wait 300", "screen", "wait 30000", "notifications"));
         var s = Screens(o);
+        var notes = Notifications(o);
+        Assert.Contains("(no notifications)", notes[0]);
+        Assert.DoesNotContain("Soon Deal", notes[3]);
         Assert.Contains("#save_item_count \"1\"", s[0]);
         Assert.Contains("deal_image_saved", s[0]);
         Assert.Contains("#save_item_count \"0\"", s[1]);
         Assert.DoesNotContain("deal_image_saved", s[1]);
-        var notes = Notifications(o);
-        Assert.Contains("2 Breakfast Tacos expires in less than 24 hours!", notes[0]);
-        Assert.DoesNotContain("2 Breakfast Tacos", notes[1]);
+        Assert.Contains("2 Breakfast Tacos expires in less than 24 hours!", notes[1]);
+        Assert.DoesNotContain("2 Breakfast Tacos", notes[2]);
         Assert.Contains("#txtHomeStoreDealsCount \"1\"", s[2]);
         Assert.Contains("#savedDealRowtitleTextView \"2 Breakfast Tacos\"", s[3]);
         Assert.Contains("#txtHomeExpiresSoon \"(1 EXPIRES SOON)\"", phone.Run(service, "screen"));
@@ -73,18 +76,15 @@ public class DealTests
     }
 
     [Fact]
-    public void DealDetailsPagesOnAndOpensFromAPushNotification()
+    public void DealDetailsPagesOn()
     {
-        using var service = new Service(new ServiceData().WithDeals().Member(prompted: false));
-        using Phone phone = new(), member = new();
+        using var service = new Service(new ServiceData().WithDeals());
+        using var phone = new Phone();
         var s = Screens(phone.Run(service, Steps.AppOnly.Then(StoreDeals).Then("row listStoreDeals 0 deal_image", "wait 300", "screen", "swipe dealPager left", "screen")));
         Assert.Contains("#txtDealTitle \"Buy a Dozen Eggs\"", s[0]);
         Assert.Contains("#txtDealTitle \"2 Breakfast Tacos\"", s[1]);
         Assert.Contains("#txtDealContent \"2 Breakfast Tacos content\"", s[1]);
         Assert.Contains("#txtUPCCode \"4417\"", s[1]);
-
-        var o = member.Run(service, Steps.Member.Then("dialog OK", "push Coffee is back|" + ServiceData.Id(3).Trim('{', '}'), "open-notification 0", "wait 300", "screen"));
-        Assert.Contains("#txtDealTitle \"Any Large Coffee\"", Screens(o)[0]);
     }
 
     [Fact]

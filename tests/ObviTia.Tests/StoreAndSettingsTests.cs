@@ -162,7 +162,7 @@ public class StoreAndSettingsTests
     [Fact]
     public void PushRegistersWithTheStorePostsMessagesAndUnregisters()
     {
-        using var service = new Service(new ServiceData().Member(prompted: false));
+        using var service = new Service(new ServiceData().WithDeals().Member(prompted: false));
         using Phone phone = new(), member = new();
         var o = phone.Run(service, Steps.AppOnlyAt(0, 1).SkipLast(1).ToArray().Then("dialog OK", "push Half-price tacos today", "notifications").Then(Menu(5))
             .Then("click push_notifications_button", "click push_notifications_button", "push Another deal", "notifications"));
@@ -172,9 +172,24 @@ public class StoreAndSettingsTests
         Assert.Contains("\"New Deal Added!\" \"Half-price tacos today\"", notes[0]);
         Assert.DoesNotContain("Another deal", notes[1]);
 
-        // The question is asked once: a member's answer outlasts the profile the service sends on a restart.
+        // Each push opens its own deal, also once a saved deal has its reminder.
+        string Push(int deal) => "push Deal " + deal + "|" + ServiceData.Id(deal).Trim('{', '}');
+        string[] open = { "open-notification 0", "wait 300", "screen" };
         const string question = "Would you like to receive push notifications?";
-        Assert.Contains(question, member.Run(service, Steps.Member.Then("screen", "dialog OK")));
-        Assert.DoesNotContain(question, member.Run(service, "wait 300", "screen"));
+        o = member.Run(service, Steps.Member.Then("screen", "dialog OK", Push(2)).Then(open).Then(Push(3)).Then(open));
+        Assert.Contains(question, Screens(o)[0]);
+        Assert.Contains("#txtDealTitle \"2 Breakfast Tacos\"", Screens(o)[1]);
+        Assert.Contains("#txtDealTitle \"Any Large Coffee\"", Screens(o)[2]);
+
+        // After a restart the question isn't asked again, the registration still takes pushes, and
+        // turning pushes off removes it at the service.
+        o = member.Run(service, new[] { "wait 300", "screen", Push(3), "click imgActionsForWeekTitle", "wait 300", "row listStoreDeals 1 deal_image_save", "notifications" }.Then(open));
+        Assert.DoesNotContain(question, Screens(o)[0]);
+        Assert.Contains("\"Deal 3\"", Notifications(o)[0]);
+        Assert.Contains("Saved Deal Expiring", Notifications(o)[0]);
+        Assert.Contains("#txtDealTitle \"Any Large Coffee\"", Screens(o)[1]);
+        member.Run(service, Menu(5).Then("click push_notifications_button"));
+        var id = System.Text.RegularExpressions.Regex.Match(service.Log, @"push: (\S+) registered for store 1").Groups[1].Value;
+        Assert.Contains($"push: {id} removed", service.Log);
     }
 }

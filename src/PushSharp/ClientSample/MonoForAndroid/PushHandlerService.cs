@@ -115,9 +115,8 @@ namespace PushSharp.ClientSample.MonoForAndroid
 
             Notification notification = new Notification(Resource.Drawable.ef_small_icon, title);
             notification.Flags |= NotificationFlags.AutoCancel;
-            // Request code 0 and no flags let the system reuse an existing pending intent, so
-            // tapping may deliver the extras of an earlier deal.
-            notification.SetLatestEventInfo(this, title, desc, PendingIntent.GetActivity(this, 0, notificationIntent, 0));
+            // UpdateCurrent puts this deal's extras into the pending intent that request code 0 reuses.
+            notification.SetLatestEventInfo(this, title, desc, PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent));
 
             // The fixed id 1 means each new deal replaces the previous notification instead of
             // stacking.
