@@ -173,7 +173,7 @@ namespace ObviTia
 								Activity.RunOnUiThread(() =>
 									{
 										//Dialog
-										pd.Hide();
+										pd.Dismiss();
 									});
 							})).Start();
 						};
@@ -262,7 +262,7 @@ namespace ObviTia
 							etTBID.SetTextColor(Color.Red);
 						}
 
-						if(etTBID.Text.Length != 10)
+						if(etTBID.Text.Length != 10 || !etTBID.Text.All(char.IsDigit))
 						{
 							hasErrors = true;
 							etTBID.Text = "10 digit number required";
@@ -273,6 +273,7 @@ namespace ObviTia
 						if(!hasErrors)
 						{
 							var pdog = ProgressDialog.Show(Activity, "Saving...", "Hang on just a sec...", true);
+							var activity = Activity;
 							new System.Threading.Thread(new System.Threading.ThreadStart(delegate
 								{
 								Global.CurrentUser.FirstName = etFirstName.Text.Trim();
@@ -296,7 +297,6 @@ namespace ObviTia
 									request.AddParameter("firstName", etFirstName.Text.Trim());
 									request.AddParameter("lastName", etLastName.Text.Trim());
 									request.AddParameter("email", etTBSUEmail.Text.Trim());
-									request.AddParameter("tomatoBankID", etTBID.Text.Trim());
 									request.AddParameter("password", etTBSUPassword1.Text.Trim());
 									request.AddParameter("mobilePhone", Global.CurrentUser.MobileNumber);
 									request.AddParameter("receiveFreebies", Global.CurrentUser.ReceiveFreebies);
@@ -309,19 +309,22 @@ namespace ObviTia
 
 									Console.WriteLine(Global.CurrentUser.UserProfileID);
 
-									var resp = client.Execute<bool>(request);
-									if (resp != null) {
-										Console.WriteLine("User was updated to Sitecore DB");
+									var resp = client.Execute<MobileUser.Reply>(request);
 
-										var settingsFragment = new SettingsFragment ();
-										var fragmentTransaction = Activity.SupportFragmentManager.BeginTransaction ();
-										fragmentTransaction.Replace(Resource.Id.MainFragmentContainer, settingsFragment);
-										fragmentTransaction.Commit();
-									}
-
-									Activity.RunOnUiThread(() =>
+									// Settings opens only once the service answers true; the transaction runs on
+									// the UI thread, through the activity this screen was saved from.
+									activity.RunOnUiThread(() =>
 										{
-											pdog.Hide();
+											if (MobileUser.IsTrue(resp)) {
+												Console.WriteLine("User was updated to Sitecore DB");
+
+												var settingsFragment = new SettingsFragment ();
+												var fragmentTransaction = activity.SupportFragmentManager.BeginTransaction ();
+												fragmentTransaction.Replace(Resource.Id.MainFragmentContainer, settingsFragment);
+												fragmentTransaction.Commit();
+											}
+
+											pdog.Dismiss();
 										});
 								})).Start();
 

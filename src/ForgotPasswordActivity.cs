@@ -73,9 +73,9 @@ namespace ObviTia
 
                 var hasErrors = false;
 
-                // Whitespace-only input passes this check and is sent as an empty string after
-                // Trim.
-                if (String.IsNullOrEmpty(txtFPUsername.Text))
+                // Whitespace-only input is required input too, since it would be sent as an empty
+                // string after Trim.
+                if (String.IsNullOrWhiteSpace(txtFPUsername.Text))
                 {
                     hasErrors = true;
                     txtFPErrors.Text = "required";
@@ -95,8 +95,10 @@ namespace ObviTia
                     // typed reply is deserialized.
                     request.RequestFormat = DataFormat.Xml;
 
-                    // This call is synchronous and runs on the UI thread, so the screen freezes
-                    // until the service answers.
+                    // The call runs on a worker thread, so the screen stays responsive until the
+                    // service answers; the answer is shown back on the UI thread.
+                    new Thread(new ThreadStart(delegate
+                    {
                     var user = UserRestClient.Execute<Exists>(request);
 
                     var userValue = false;
@@ -109,15 +111,17 @@ namespace ObviTia
                         userValue = Convert.ToBoolean(user.Data.Value);
                     }
 
+                    RunOnUiThread(() =>
+                    {
                     if (userValue)
                     {
                         var progressDialog = ProgressDialog.Show(this, "Password Sent", "Your password has been sent via email", true);
                         // The login screen is started from a worker thread and the dialog is
-                        // hidden back on the UI thread, since dialogs may only be touched there.
+                        // dismissed back on the UI thread, since dialogs may only be touched there.
                         new Thread(new ThreadStart(delegate
                         {
                             StartActivity(typeof(LoginActivity));
-                            RunOnUiThread(() => progressDialog.Hide());
+                            RunOnUiThread(() => progressDialog.Dismiss());
                         })).Start();
                     }
                     else
@@ -126,6 +130,8 @@ namespace ObviTia
                         txtFPErrors.SetTextColor(Android.Graphics.Color.Red);
                         txtFPErrors.Visibility = ViewStates.Visible;
                     }
+                    });
+                    })).Start();
                 }
                 else
                 {

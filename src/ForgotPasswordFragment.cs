@@ -102,9 +102,9 @@ namespace ObviTia
 
                 var hasErrors = false;
                 
-                // Whitespace-only input passes this check and is sent as an empty string after
-                // Trim.
-                if (String.IsNullOrEmpty(txtFPUsername.Text))
+                // Whitespace-only input is required input too, since it would be sent as an empty
+                // string after Trim.
+                if (String.IsNullOrWhiteSpace(txtFPUsername.Text))
                 {
                     hasErrors = true;
                     txtFPErrors.Text = "required";
@@ -122,7 +122,11 @@ namespace ObviTia
                     request.AddParameter("email", txtFPUsername.Text.Trim());
                     request.RequestFormat = DataFormat.Xml;
 
-                    // This call is synchronous and blocks the UI thread until the service answers.
+                    // The call runs on a worker thread, and its answer is shown on the UI thread
+                    // unless this screen has been left by then.
+                    var activity = Activity;
+                    new Thread(new ThreadStart(delegate
+                    {
                     var user = UserRestClient.Execute<Exists>(request);
 
                     var userValue = false;
@@ -135,11 +139,16 @@ namespace ObviTia
                         userValue = Convert.ToBoolean(user.Data.Value);
                     }
 
+                    activity.RunOnUiThread(() =>
+                    {
+                    if (Activity == null)
+                        return;
+
                     if (userValue)
                     {
 						var progressDialog = ProgressDialog.Show(Activity, "Password Sent", "Your password has been sent via email", true);
 						// The fragment transaction is built and committed on the worker thread;
-						// only hiding the dialog is moved to the UI thread.
+						// only dismissing the dialog is moved to the UI thread.
 						new Thread(new ThreadStart(delegate
 						{
 							LoginFragment fragment = new LoginFragment();
@@ -150,7 +159,7 @@ namespace ObviTia
 							// Adding to the back stack lets Back return from login to this form.
 							ft.AddToBackStack("AddingLoginFragment");
 							ft.Commit();
-							Activity.RunOnUiThread(() => progressDialog.Hide());
+							Activity.RunOnUiThread(() => progressDialog.Dismiss());
 						})).Start();
                     }
                     else
@@ -159,6 +168,8 @@ namespace ObviTia
                         txtFPErrors.SetTextColor(Android.Graphics.Color.Red);
 						txtFPErrors.Visibility = ViewStates.Visible;
                     }
+                    });
+                    })).Start();
                 }
                 else
                 {

@@ -51,6 +51,9 @@ namespace ObviTia
 
 			StoreDropdownListAdapter storeDropdownAdapter = new StoreDropdownListAdapter(Activity, stores);
 			storeSpinner.Adapter = storeDropdownAdapter;
+			// The new adapter starts at its first store; the store already chosen stays selected
+			// where this state lists it.
+			storeSpinner.SetSelection(Math.Max(0, stores.FindIndex(s => s.StoreNumber == CurrentStore.StoreNumber)));
 		}
 
 		private void storeSpinner_ItemSelected(object sender, Android.Widget.AdapterView.ItemSelectedEventArgs e) 
@@ -167,10 +170,14 @@ namespace ObviTia
 		private void SaveProfile()
 		{
 			ProgressDialog progressDialog = ProgressDialog.Show(Activity,"Saving Changes...", "Hang on just a sec...", true);
+			// Kept for the worker thread, which may end after this fragment has left its activity.
+			var activity = Activity;
+			// The store is set before the thread starts, so the settings screen that the save
+			// button opens next shows it.
+			OriginalStoreNumber = CurrentStore.StoreNumber;
+			Global.CurrentUser.LocalStoreID = Convert.ToInt32(CurrentStore.StoreNumber);
 			new System.Threading.Thread(new System.Threading.ThreadStart(delegate
 				{
-					OriginalStoreNumber = CurrentStore.StoreNumber;
-					Global.CurrentUser.LocalStoreID = Convert.ToInt32(CurrentStore.StoreNumber);
 					Global.CurrentUser.id = 1;
 					Global.conn.Update(Global.CurrentUser);
 					Global.LoadDeals(Global.CurrentUser);
@@ -192,16 +199,16 @@ namespace ObviTia
 					request.AddParameter("deviceID", Global.CurrentUser.DeviceID);
 					request.AddParameter("ReceiveWelcomes", Global.CurrentUser.ReceiveWelcomes);
 
-					var resp = client.Execute<bool>(request);
-					if(resp != null)
+					var resp = client.Execute<MobileUser.Reply>(request);
+					if(MobileUser.IsTrue(resp))
 					{
 						Global.prThisUser = null;
 						Global.CurrentUser = Global.ThisUser;
 					}
 
-					Activity.RunOnUiThread(() =>
+					activity.RunOnUiThread(() =>
 						{
-							progressDialog.Hide();
+							progressDialog.Dismiss();
 						});
 				})).Start();
 		}

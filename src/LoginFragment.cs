@@ -31,9 +31,9 @@ namespace ObviTia
 			bool passfilled = true;
 			bool userfilled = true;
 
-			if (String.IsNullOrEmpty (txtSIPassword.Text))
+			if (String.IsNullOrWhiteSpace (txtSIPassword.Text))
 				passfilled = false;
-			if (String.IsNullOrEmpty (txtSIUsername.Text))
+			if (String.IsNullOrWhiteSpace (txtSIUsername.Text))
 				userfilled = false;
 
 			if (passfilled && userfilled) {
@@ -42,12 +42,20 @@ namespace ObviTia
 				txtLoginErrors.Visibility = ViewStates.Invisible;
 
 
-				RestRequest request = new RestRequest (Method.GET);
+				// Posted as form fields, so the password stays out of the address.
+				RestRequest request = new RestRequest (Method.POST);
 
 				request.AddParameter ("username", txtSIUsername.Text.Trim());
 				request.AddParameter ("password", txtSIPassword.Text.Trim());
 				request.RequestFormat = DataFormat.Json;
+				// The call runs on a worker thread; its answer is handled back on the UI thread,
+				// unless this screen has been left by then.
+				var activity = Activity;
+				new Thread (() => {
 				var response = UserRestClient.Execute<MobileUser> (request);
+				activity.RunOnUiThread (() => {
+				if (Activity == null)
+					return;
 
 				MobileUser loggedInUser = response.Data;
 
@@ -86,6 +94,8 @@ namespace ObviTia
 				} else {
 					HandleLoginErrors ();
 				}
+				});
+				}).Start ();
 			} else {
 				HandleLoginErrors ();
 			}

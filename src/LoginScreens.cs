@@ -111,13 +111,12 @@ namespace ObviTia
 		private void DoLogin() {
 			bool passwordValid = true;
 			bool usernameValid = true; 
-			// Empty or null fields are rejected before any network call. The trimmed values are
-			// checked only after this point, so a field holding only spaces still goes to the
-			// server as empty.
-			if (txtSIPassword.Text == null || txtSIPassword.Text.Length < 1) {
+			// Empty fields, or fields holding only spaces, are rejected before any network call,
+			// so no field goes to the server as empty.
+			if (String.IsNullOrWhiteSpace(txtSIPassword.Text)) {
 				passwordValid = false;				
 			}
-			if (txtSIUsername.Text == null || txtSIUsername.Text.Length < 1) {
+			if (String.IsNullOrWhiteSpace(txtSIUsername.Text)) {
 				usernameValid = false;	
 			}
 			if (passwordValid && usernameValid) {
@@ -164,10 +163,10 @@ namespace ObviTia
 							txtLoginErrors.Visibility = ViewStates.Visible;
 						});
 					}
-					// Runs on both paths, so the dialog is hidden whether or not the login
+					// Runs on both paths, so the dialog is dismissed whether or not the login
 					// succeeded.
 					RunOnUiThread(() => {
-						progressDialog.Hide();
+						progressDialog.Dismiss();
 					});
 				})).Start ();
 			} else {
@@ -481,13 +480,13 @@ namespace ObviTia
 						Global.conn.Update(Global.CurrentUser);
 					}).Start ();
 					var progressDialog = ProgressDialog.Show(this, "Starting Up...", "Hang on just a sec...", true);            
-					// StartActivity is called from a worker thread, and the dialog is hidden as
+					// StartActivity is called from a worker thread, and the dialog is dismissed as
 					// soon as the start request has been sent, not once the home screen has
 					// loaded.
 					new Thread(new ThreadStart(delegate {
 						StartActivity (typeof (HomeActivity));
 						RunOnUiThread(() => {
-							progressDialog.Hide();
+							progressDialog.Dismiss();
 						});
 					})).Start ();	
 				}
@@ -587,11 +586,10 @@ namespace ObviTia
 			TextView TheState 								= view.FindViewById<TextView> (Resource.Id.storeRow_state);
 			if (TheState != null) {
 				if (ByState) {
-					// NewState keeps the state of the last row drawn. The state header shows only
-					// where the state changes, so the list must be sorted by state for the headers
-					// to group rows. The result also depends on the order in which rows are drawn,
-					// because scrolling back up draws rows out of order.
-					if (NewState != ThisState) {
+					// The state header shows only where the state differs from the previous item
+					// in the list, so the list must be sorted by state for the headers to group
+					// rows, in whatever order the rows are drawn.
+					if (position == 0 || stores[position - 1].StateLong.ToUpper() != ThisState) {
 						TheState.Visibility = ViewStates.Visible;
 					} else {
 						TheState.Visibility = ViewStates.Gone;
@@ -633,13 +631,15 @@ namespace ObviTia
 
 			Button btnSelectStore							= view.FindViewById<Button> (Resource.Id.btnSelectStore);
 			btnSelectStore.SetBackgroundColor				(Color.Transparent);
-			// A recycled view keeps its earlier Click handlers, so each bind adds one more. A tap
-			// can then start several transactions, including ones for stores this row used to
-			// show.
+			// The handler is added once, when the row is made; a recycled row keeps it, and the
+			// tag tells it which store the row shows now.
+			btnSelectStore.Tag								= position;
+			if (convertView == null)
 			btnSelectStore.Click 							+= delegate {
-				Console.WriteLine ("go to details for this store" + ThisStore.DisplayName);
+				MobileStore TappedStore						= stores[(int)btnSelectStore.Tag];
+				Console.WriteLine ("go to details for this store" + TappedStore.DisplayName);
 				Android.Support.V4.App.FragmentTransaction transaction 			= c.SupportFragmentManager.BeginTransaction();
-				transaction.Replace(Resource.Id.content_frame, new StoreDetailsFragment(ThisStore));
+				transaction.Replace(Resource.Id.content_frame, new StoreDetailsFragment(TappedStore));
 				transaction.AddToBackStack("AddingStoreDetailsFragment");
 				transaction.Commit();
 			};

@@ -17,6 +17,8 @@ namespace ObviTia
 		public string FirstName { get; set; }
 		public string LastName { get; set; }
 		public string Email { get; set; }
+		// Held in memory from the service's answer only; never written to the phone's database.
+		[Ignore]
 		public string Password { get; set; }
 		public string MobileNumber { get; set; }
 		public string TomatoBankID { get; set; }
@@ -115,7 +117,7 @@ namespace ObviTia
 			return IsTrue(client.Execute<Reply>(request));
 		}
 
-		static bool IsTrue(IRestResponse<Reply> response)
+		internal static bool IsTrue(IRestResponse<Reply> response)
 		{
 			return response.Data != null && response.Data.Value == "true";
 		}
@@ -123,7 +125,7 @@ namespace ObviTia
 		/// <summary>
 		/// A reply holding one value, as <guid>…</guid> or <boolean>…</boolean>.
 		/// </summary>
-		class Reply
+		internal class Reply
 		{
 			public string Value { get; set; }
 		}

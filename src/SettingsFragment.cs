@@ -26,6 +26,9 @@ namespace ObviTia
 	public class SettingsFragment : Android.Support.V4.App.Fragment
 	{
 		private static ThreadStart cc;
+		// Taken by each thread that sends or stores the user, so one tap's writes finish before the next
+		// tap's start, and each reads the user as it stands then.
+		private static readonly object saveLock = new object ();
 
 		public override void OnCreate (Bundle savedInstanceState)
 		{
@@ -215,14 +218,16 @@ namespace ObviTia
 				// other preference.
 				if (Global.CurrentUser.IsTomatoBankMember) {
 					new Thread (new ThreadStart (delegate {
+						lock (saveLock)
 						MobileUser.UpdateUserToSitecore(Global.CurrentUser.FirstName, Global.CurrentUser.LastName, Global.CurrentUser.Email, Global.CurrentUser.MobileNumber,
 							Global.CurrentUser.Password, Global.CurrentUser.ReceivePushes, Global.CurrentUser.ShowedPushPrompt, Global.CurrentUser.DeviceID, Global.CurrentUser.ReceiveWelcomes);
 					})).Start ();
 				}
 
-				// The remote sync and the local save run on separate unordered threads. Fast
-				// repeated taps can start overlapping writes of the same user.
+				// The remote sync and the local save run on separate threads, one at a time
+				// under saveLock, so fast repeated taps do not overlap their writes.
 				new Thread (new ThreadStart (delegate {
+					lock (saveLock)
 					Global.conn.Update (Global.CurrentUser);
 				})).Start ();
 			};
@@ -243,12 +248,14 @@ namespace ObviTia
 
 				if (Global.CurrentUser.IsTomatoBankMember) {
 					new Thread (new ThreadStart (delegate {
+						lock (saveLock)
 						MobileUser.UpdateUserToSitecore(Global.CurrentUser.FirstName, Global.CurrentUser.LastName, Global.CurrentUser.Email, Global.CurrentUser.MobileNumber,
 							Global.CurrentUser.Password, Global.CurrentUser.ReceivePushes, Global.CurrentUser.ShowedPushPrompt, Global.CurrentUser.DeviceID, Global.CurrentUser.ReceiveWelcomes);
 					})).Start ();
 				}
 
 				new Thread (new ThreadStart (delegate {
+					lock (saveLock)
 					Global.conn.Update (Global.CurrentUser);
 				})).Start ();
 			};

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -245,9 +246,9 @@ namespace ObviTia
 				etTBSUTBID.SetTextColor (Color.Red);
 			}
 
-			// Only the length is checked: any 10 characters pass, digits or not. The error text is
-			// then put into the field, so the next tap fails again unless the user clears it.
-			if (etTBSUTBID.Text.Length != 10)
+			// Exactly 10 digits pass. The error text is then put into the field, so the next tap
+			// fails again unless the user clears it.
+			if (etTBSUTBID.Text.Length != 10 || !etTBSUTBID.Text.All(char.IsDigit))
 			{
 				errorFlag = true;
 				etTBSUTBID.Text = "10 digit number required";

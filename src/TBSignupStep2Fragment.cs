@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
@@ -31,7 +32,7 @@ namespace ObviTia
 				etTBSUTBID.SetTextColor(Color.Red);
 			}
 
-			if (etTBSUTBID.Text.Length != 10) {
+			if (etTBSUTBID.Text.Length != 10 || !etTBSUTBID.Text.All(char.IsDigit)) {
 				valid = true;
 				etTBSUTBID.Text = "10 digit number required";
 				etTBSUTBID.SetTextColor(Color.Red);
@@ -101,7 +102,7 @@ namespace ObviTia
 					.SetContentIntent(resultPendingIntent)
 					.SetContentTitle("Tomato Bank Bonus Points!")
 				.SetSmallIcon(Resource.Drawable.logo)
-				.SetContentText("Thanks for registering with Tomato Bank! As a thank you, we have given you a credit of"+Global.SitecoreSettings.TBSignupBonusPoints.ToString()+" points!");
+				.SetContentText("Thanks for registering with Tomato Bank! As a thank you, we have given you a credit of "+Global.SitecoreSettings.TBSignupBonusPoints.ToString()+" points!");
 
 				NotificationManager notificationMgr;
 				try {

@@ -120,6 +120,12 @@ public class StoreAndSettingsTests
         s = Screens(appOnly.Run(service, Steps.AppOnly.Then(Menu(5)).Then(change).Then(Menu(0, "menu_button")).Then("screen")));
         Assert.Contains("#txtHomeStoreDealCount \"1\"", s[2]);
         Assert.Equal(3, appOnly.User().LocalStoreID);
+
+        // The screen opens at the user's own store, second in its state, and saving it unchanged keeps it.
+        using Phone second = new();
+        s = Screens(second.Run(service, Steps.AppOnlyAt(0, 1).Then(Menu(5)).Then("click store_button", "screen", "click btnSaveLocation", "wait 500")));
+        Assert.Contains("#spinnerLCStore selected=1", s[0]);
+        Assert.Equal(2, second.User().LocalStoreID);
     }
 
     [Fact]
@@ -128,7 +134,7 @@ public class StoreAndSettingsTests
         using var service = new Service(new ServiceData().Member());
         using var phone = new Phone();
         var s = Screens(phone.Run(service, Steps.Member.Then(Menu(5)).Then("click profile_button", "screen", "type etCPFirstName Janet", "type etCPTBSUEmail janet@test.example",
-            "click btnCPSave", "wait 500", "screen")));
+            "type etCPTBSUPassword1 tomato456", "type etCPTBSUPassword2 tomato456", "click btnCPSave", "wait 500", "screen")));
         Assert.Contains("#etCPFirstName \"Jane\"", s[0]);
         Assert.Contains("#etCPTBSUID \"9185550142\"", s[0]);
         Assert.Contains("#push_notification_title", s[1]);
@@ -138,6 +144,22 @@ public class StoreAndSettingsTests
         var member = service.Member();
         Assert.Equal("Janet", (string)member.Element("FirstName"));
         Assert.Equal("janet@test.example", (string)member.Element("Email"));
+        Assert.Equal("tomato456", (string)member.Element("Password"));
+        // The password is sent, not kept on the phone.
+        Assert.DoesNotContain("tomato", File.ReadAllText(Path.Combine(phone.Data, "DortaNo.db")));
+
+        // A member the service doesn't know: the save fails there, and the form stays open.
+        using var unknown = new Phone();
+        using (var db = unknown.Db())
+        {
+            db.CreateTable<MobileUser>();
+            db.Insert(new MobileUser { FirstName = "Kim", LastName = "Park", Email = "kim@test.example", TomatoBankID = "9185550188", LocalStoreID = 1,
+                IsTomatoBankMember = true, IsLoggedIntoApp = true, ShowedPushPrompt = true });
+        }
+        var form = Screens(unknown.Run(service, Menu(5).Then("click profile_button", "type etCPFirstName Kimberly", "type etCPTBSUPassword1 secret1",
+            "type etCPTBSUPassword2 secret1", "click btnCPSave", "wait 500", "screen")))[0];
+        Assert.Contains("#etCPFirstName \"Kimberly\"", form);
+        Assert.DoesNotContain("#push_notification_title", form);
     }
 
     [Fact]
