@@ -26,7 +26,8 @@ namespace ObviTia
 	/// </summary>
 	public class DealListAdapter : BaseAdapter<MobileDeal> 
 	{
-		private System.Timers.Timer timer;
+		// The countdown each row view runs, stopped when the row is bound again.
+		private Dictionary<View, System.Timers.Timer> rowTimers = new Dictionary<View, System.Timers.Timer>();
 		private List<MobileDeal> deals;
 		private FragmentActivity context;
 		private Vibrator myVib;
@@ -135,6 +136,8 @@ namespace ObviTia
 				dealSubTitle.Text = "EARN:"+deals[position].TomataBankPointValue.ToString() + " TB Points";
 				@dealTitle.Typeface = Global.FontMuseoSans900 (context);
 			}
+			else
+				mobileElement.SetImageResource(0);
 			var dealImage = view.FindViewById<ImageView>(Resource.Id.deal_image);
 			@dealImage.SetUrlDrawable (Global.WebServiceRoot + deals[position].DealImageURL, Resource.Drawable.deal_image_default);
 			// The position is stored in the tag so the shared click handlers know which deal was
@@ -171,8 +174,12 @@ namespace ObviTia
 			dealExpiryHeader.SetTextColor (Android.Graphics.Color.White);
 
 			var txtDealExpiryCountdown = view.FindViewById<TextView>(Resource.Id.deal_expiration_countdown_text);
-			// A new timer is started each time a row within the 24-hour window is bound, and the
-			// previous timer field is overwritten.
+			// A recycled row first stops the countdown it ran for the deal it showed before; a new
+			// timer is started each time a row within the 24-hour window is bound.
+			System.Timers.Timer rowTimer;
+			if (rowTimers.TryGetValue(view, out rowTimer))
+				rowTimer.Dispose();
+			rowTimers.Remove(view);
 			if (ShowCountdownTimer(deals[position])) 
 			{
 				txtDealExpiryCountdown.Visibility = ViewStates.Visible;
@@ -182,7 +189,8 @@ namespace ObviTia
 				// countSeconds is only used to decide when to stop; the displayed time is
 				// recomputed from the expiry on every tick.
 				double countSeconds = (deals[position].Expiration - DateTime.Now).TotalSeconds;
-	            timer = new System.Timers.Timer();
+	            var timer = new System.Timers.Timer();
+	            rowTimers[view] = timer;
 	            timer.Interval = 1000;
 	            timer.Elapsed += (sender, e) =>
 	            {
@@ -229,13 +237,13 @@ namespace ObviTia
 			ImageView detailsbutton = (ImageView)sender;
 			var posid = (int)((ImageView)sender).Tag;
 			// The details fragment is committed from a worker thread and the loading dialog is
-			// hidden afterwards on the UI thread.
+			// dismissed afterwards on the UI thread.
 			ProgressDialog loadingDialog = ProgressDialog.Show (context, "Loading Deal...", "Hang on just a sec...", true);
 			System.Threading.Thread thread = new System.Threading.Thread(delegate(object obj)
 			{
 				Console.WriteLine("starting new thread for " + deals[posid].Title);
 				context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new DealDetailsFragment(posid, deals, false)).AddToBackStack("AddingFragmentDealDetails").Commit();
-				((Activity)context).RunOnUiThread(()=>loadingDialog.Hide());
+				((Activity)context).RunOnUiThread(()=>loadingDialog.Dismiss());
 			});
 			thread.Start();
 		}
@@ -315,10 +323,7 @@ namespace ObviTia
 				var savedItemsCount = ((Activity)context).FindViewById<TextView> (Resource.Id.save_item_count);
 				if (savedItemsCount != null)
 					savedItemsCount.Text = Global.SavedDeals.Count.ToString();
-				saveItemButton.Click += delegate {
-					myVib.Vibrate(50);
-					context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new SavedDealsFragment()).AddToBackStack("AddingSavedDealsFragment").Commit();
-				};
+				// The button's click handler comes from StoreDealsFragment, once per view.
 			}
 			//left side nav bar refresh of saved deals count
 			var m_Drawer = ((Activity)context).FindViewById<DrawerLayout>(Resource.Id.drawer_layout);

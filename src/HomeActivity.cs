@@ -301,7 +301,8 @@ namespace ObviTia
 		public override bool OnPrepareOptionsMenu(Android.Views.IMenu menu)
 		{
 			// If the nav drawer is open, hide action items related to the content view
-			bool drawerOpen = m_Drawer.IsDrawerOpen(m_DrawerList);
+			// With no content view there is no drawer, and so no drawer open.
+			bool drawerOpen = m_Drawer != null && m_Drawer.IsDrawerOpen(m_DrawerList);
 			for (int i = 0; i < menu.Size(); i++)
 			{
 				menu.GetItem(i).SetVisible(!drawerOpen);

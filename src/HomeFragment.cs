@@ -26,6 +26,8 @@ namespace ObviTia
 	public class HomeFragment : Android.Support.V4.App.Fragment
 	{
 		Android.OS.Vibrator myVib; 
+		// The deal of the week's countdown, stopped when this fragment's view is destroyed.
+		System.Timers.Timer countdownTimer;
 		bool showCountdown = false;
 		private static MobileUser ThisUser
 		{
@@ -79,10 +81,8 @@ namespace ObviTia
 				}
 				else
 				{
-					// ThisUser is dereferenced here before the null check below, so a null current
-					// user fails on this line and never reaches the branch that sets startIndex to
-					// 0.
-					TargetDeals = MobileDeal.MobileDealsByStore(ThisUser.LocalStoreID.ToString()).FindAll(dee=>!dee.IsExpired);
+					// StoreNumber is "0" with no current user, as above.
+					TargetDeals = MobileDeal.MobileDealsByStore(StoreNumber).FindAll(dee=>!dee.IsExpired);
 					if (ThisUser == null) 
 					{
 					    startIndex = 0;
@@ -243,6 +243,7 @@ namespace ObviTia
 								Global.SavedDeals.Add (CurrentAction);
 							}
 							s = true;
+							btnSaveHomeAction.SetImageResource (Resource.Drawable.saved);
 						}	
 
 						// A reminder is scheduled before the deal expires. This happens after the
@@ -283,6 +284,7 @@ namespace ObviTia
 					// System.Timers.Timer raises Elapsed on a pool thread, so every change to the
 					// view goes through RunOnUiThread.
 					System.Timers.Timer timer = new System.Timers.Timer();
+					countdownTimer = timer;
 					timer.Interval = 1000;
 					timer.Elapsed += delegate {
 						// countSeconds only decides when the timer stops. Started at 90.4 seconds,
@@ -421,12 +423,12 @@ namespace ObviTia
 			System.Console.WriteLine ("in home fragment");
 		
 			// If the store has no deals, the cached store list is cleared and the base list is
-			// loaded instead.
-			int id = ThisUser.LocalStoreID;
+			// loaded instead. With no current user the store is "0", as LoadActionForWeek takes it.
+			int id = ThisUser == null ? 0 : ThisUser.LocalStoreID;
 			CurrentDeals = MobileDeal.MobileDealsByStore(id.ToString());
 			if (CurrentDeals == null || CurrentDeals.Count < 1) {
 				MobileDeal.prMobileDealsByStore = null;
-				CurrentDeals = MobileDeal.BaseMobileDealsByStore(ThisUser.LocalStoreID.ToString());
+				CurrentDeals = MobileDeal.BaseMobileDealsByStore(id.ToString());
 			}
 							
 			base.OnCreateView (inflater, container, savedInstanceState);
@@ -435,7 +437,7 @@ namespace ObviTia
 
 			// The push prompt appears once per user. The flag is set at once and saved on a
 			// background thread, so a later build of this view does not ask again.
-			if (!ThisUser.ShowedPushPrompt) {
+			if (ThisUser != null && !ThisUser.ShowedPushPrompt) {
 
 				var trans = this.FragmentManager.BeginTransaction();
 				PushAlert pushPrompt = new PushAlert();
@@ -470,11 +472,11 @@ namespace ObviTia
 			imgActionsForWeekTitle.Click += delegate {
                 ProgressDialog progressDialog = ProgressDialog.Show(Activity, "Fetching Deals...", "Hang on just a sec...", true);
                 // The fragment transaction runs on a worker thread while the progress dialog is
-                // shown, and the dialog is hidden on the UI thread once the commit has been
+                // shown, and the dialog is dismissed on the UI thread once the commit has been
                 // queued.
                 new Thread(new ThreadStart(delegate {
                     Activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new StoreDealsFragment(CurrentDeals)).AddToBackStack("AddingStoreDealsFragment").Commit();
-                    Activity.RunOnUiThread(() => progressDialog.Hide());
+                    Activity.RunOnUiThread(() => progressDialog.Dismiss());
                 })).Start();
 
 			};
@@ -483,7 +485,7 @@ namespace ObviTia
                 ProgressDialog pd = ProgressDialog.Show(Activity, "Fetching Deals...", "Hang on just a sec...", true);
                 new Thread(new ThreadStart(delegate {
                     Activity.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new SavedDealsFragment()).AddToBackStack("AddingSavedDealsFragment").Commit();
-                    Activity.RunOnUiThread(() => pd.Hide());
+                    Activity.RunOnUiThread(() => pd.Dismiss());
                 })).Start();
 			};
 
@@ -527,10 +529,9 @@ namespace ObviTia
 				txtHomeRecipesTilesCountText.Text = Global.CurrentUser.GetStore ().City + " Deals";
 			}
 
-			// The deal of the week is loaded only while CurrentAction is unset. Once it has been
-			// set, later builds of this view skip LoadActionForWeek.
-			if (CurrentAction == null)
-				LoadActionForWeek (weekLayout);
+			// The deal of the week is loaded into every build of this view, also when Back
+			// returns to this fragment with CurrentAction already set.
+			LoadActionForWeek (weekLayout);
 
 			LoadTomatoBankPoints (weekLayout);
 
@@ -557,6 +558,13 @@ namespace ObviTia
 			}
 
 			return view;
+		}
+
+		public override void OnDestroyView ()
+		{
+			base.OnDestroyView ();
+			if (countdownTimer != null)
+				countdownTimer.Dispose ();
 		}
 
 		/// <summary>

@@ -103,11 +103,13 @@ namespace ObviTia
 			
 			var linearLayoutParams = (LinearLayout.LayoutParams)linearLayout.LayoutParameters;
 
-            // Each call adds another handler, and recycled rows keep their old ones, so one tap
-            // can run several handlers; position is the one captured when this call ran.
+            // The handler is added once, when the row is made; a recycled row keeps it, and the
+            // tag tells it which position the row shows now.
+            linearLayout.Tag = position;
+            if (convertView == null)
             linearLayout.Click += delegate
             {
-                switch (position)
+                switch ((int)linearLayout.Tag)
                 {
                     case 0:
                         context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new HomeFragment()).AddToBackStack("AddingHomeFragment").Commit();
@@ -144,7 +146,7 @@ namespace ObviTia
                                 context.RunOnUiThread(() =>
                                     {
                                         context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new StoreDealsFragment(MobileDeal.prMobileDealsByStore)).AddToBackStack("AddingStoreDealsFragment").Commit();
-                                        progressDialog.Hide();
+                                        progressDialog.Dismiss();
                                     });
                             })).Start();
                         break;
@@ -156,7 +158,7 @@ namespace ObviTia
                                 context.RunOnUiThread(() =>
                                     {
                                         context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new SavedDealsFragment()).AddToBackStack("AddingSavedDealsFragment").Commit();
-                                        pd.Hide();
+                                        pd.Dismiss();
                                     });
                             })).Start();
                         break;
@@ -205,10 +207,11 @@ namespace ObviTia
 				: "";
 
 			// A user who is not a member sees "Log In" in place of a name; with no user the text
-			// stays empty.
+			// stays empty. The log-in handler is added once, when the row is made.
 			if (Global.CurrentUser != null && !Global.CurrentUser.IsTomatoBankMember)
 			{
 				txtNavTBLogin.Text = "Log In";
+				if (convertView == null)
 				txtNavTBLogin.Click += delegate 
                 {
                     context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new LoginFragment()).AddToBackStack("AddingLoginFragment").Commit();
@@ -220,6 +223,10 @@ namespace ObviTia
 			if (position > 0)
 			{
 				txtNavTBLogin.Visibility = ViewStates.Gone;
+			}
+			else
+			{
+				txtNavTBLogin.Visibility = ViewStates.Visible;
 			}
 				
 
@@ -245,10 +252,12 @@ namespace ObviTia
                 txtNavStoreDealCount.SetTextSize(ComplexUnitType.Sp, 16);
                 txtNavStoreDealCount.Visibility = ViewStates.Visible;
                 // The count is worked out off the UI thread and written back on it; by then the
-                // row may have been recycled for another position. Global.CurrentUser is used here
-                // without a null check.
+                // row may have been recycled for another position. With no user there is no store
+                // to count, and the count is left as it is.
                 ThreadPool.QueueUserWorkItem(o =>
                     {
+						if (Global.CurrentUser == null)
+							return;
 						// Counts only deals that are neither expired nor promo deals for the
 						// user's local store.
 						var count = MobileDeal.MobileDealsByStore(Global.CurrentUser.LocalStoreID.ToString()).FindAll(d => !d.IsExpired && !d.IsPromoDeal).Count.ToString();

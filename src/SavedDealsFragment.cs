@@ -118,6 +118,15 @@ namespace ObviTia
 			}
 			return view;
 		}
+
+		public override void OnDestroyView ()
+		{
+			base.OnDestroyView ();
+			// The rows' countdowns stop with the view; a new view starts them again.
+			((SavedDealListAdapter)listStoreDeals.Adapter).StopTimers ();
+			if (listSavedExpiredStoreDeals.Adapter != null)
+				((SavedDealListAdapter)listSavedExpiredStoreDeals.Adapter).StopTimers ();
+		}
 	}
 
 
@@ -129,6 +138,8 @@ namespace ObviTia
 
 		private List<MobileDeal> deals;
 		private FragmentActivity context;
+		// The countdown each row view runs, stopped when the row is bound again or its list is left.
+		private Dictionary<View, System.Timers.Timer> rowTimers = new Dictionary<View, System.Timers.Timer>();
 
 		public SavedDealListAdapter (FragmentActivity context, List<MobileDeal> Deals) {
 			this.context = context;
@@ -193,10 +204,10 @@ namespace ObviTia
 		private void HandleDealClick(int position)
 		{
 			var progress = ProgressDialog.Show (context, "Loading Deal...", "Hang on just a sec...", true);
-			// The fragment transaction is built and committed on a new thread, and only the hiding
-			// of the progress dialog is sent back to the UI thread.
+			// The fragment transaction is built and committed back on the UI thread, with the
+			// dismissal of the progress dialog.
 			new System.Threading.Thread (new System.Threading.ThreadStart (delegate {
-				
+				(context as Activity).RunOnUiThread (() => {
 				
 				// The deal details are given the whole list and a position, so the position must
 				// be an index into this adapter's list.
@@ -206,9 +217,7 @@ namespace ObviTia
 				trans.AddToBackStack ("AddingFragmentDealDetails");
 				trans.Commit ();
 				
-				
-				(context as Activity).RunOnUiThread (() => {
-					progress.Hide ();
+					progress.Dismiss ();
 				});
 			})).Start ();
 		}
@@ -220,10 +229,12 @@ namespace ObviTia
 				view = context.LayoutInflater.Inflate (Resource.Layout.SavedDealItem, null);
 			}
 			RelativeLayout container = view.FindViewById<RelativeLayout > (Resource.Id.savedDealRowContainer);
-			// Recycled row views keep the handlers added on earlier calls, so one view can pile up
-			// several click handlers.
+			// The handlers are added once, when the row is made; a recycled row keeps them, and the
+			// tag tells them which position the row shows now.
+			container.Tag = position;
+			if (convertView == null)
 			container.Click += (sender, e) => {
-				HandleDealClick(position);
+				HandleDealClick((int)container.Tag);
 			};
 
 			MobileDeal deal = deals [position];
@@ -243,8 +254,9 @@ namespace ObviTia
 			// The URL is WebServiceRoot followed by the thumbnail path. A built-in drawable is
 			// shown while the image loads or if it fails.
 			imgView.SetUrlDrawable (Global.WebServiceRoot + deals [position].DealThumbURL, Resource.Drawable.savedporkshoulder);
+			if (convertView == null)
 			imgView.Click += (ss, e) => {
-				HandleDealClick(position);
+				HandleDealClick((int)container.Tag);
 			};
 
 			//if the deal has a register code, show it
@@ -272,6 +284,10 @@ namespace ObviTia
 			expirationTextView.SetTextColor(Android.Graphics.Color.Rgb(57, 57, 57));
 
 			TextView txtDealExpiryCountdown = view.FindViewById<TextView > (Resource.Id.savedDealRowexpirationCountdownTextView);
+			System.Timers.Timer rowTimer;
+			if (rowTimers.TryGetValue(view, out rowTimer))
+				rowTimer.Dispose();
+			rowTimers.Remove(view);
 			
 			if(DealListAdapter.ShowCountdownTimer(deals[position]))
 			{
@@ -284,9 +300,10 @@ namespace ObviTia
 				// tick, and the timer stops when it reaches zero. The text shown is worked out
 				// again from the clock on every tick.
 				double countSeconds = time.TotalSeconds;
-				// A new timer starts every time this row is bound, including when a recycled view
-				// is bound again.
+				// A new timer starts every time this row is bound; a recycled view's earlier timer was
+				// stopped above.
 				var timer = new System.Timers.Timer();
+				rowTimers[view] = timer;
 				timer.Interval = 1000;
 				timer.Elapsed += (sender, e) =>
 				{
@@ -309,10 +326,9 @@ namespace ObviTia
 						() => {txtDealExpiryCountdown.Text = tsHours+":"+tsMins+":"+tsSeconds;}
 						);
 					
-					// This visibility change runs on the timer's thread, not through RunOnUiThread
-					// like the text update above.
+					// This visibility change runs through RunOnUiThread like the text update above.
 					if(ts.Hours <= 0 && ts.Minutes <= 0 && ts.Seconds <= 0 )
-					{ txtDealExpiryCountdown.Visibility = ViewStates.Gone; }
+					{ (context as Activity).RunOnUiThread(() => txtDealExpiryCountdown.Visibility = ViewStates.Gone); }
 					
 					if (countSeconds <= 0)
 					{
@@ -327,6 +343,15 @@ namespace ObviTia
 			}	
 			return view;
 		}
-		
+
+		/// <summary>
+		/// Stops every row's countdown, for a list that is left.
+		/// </summary>
+		public void StopTimers()
+		{
+			foreach (var t in rowTimers.Values)
+				t.Dispose();
+			rowTimers.Clear();
+		}
 	}
 }

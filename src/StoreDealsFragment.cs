@@ -74,9 +74,8 @@ namespace ObviTia
 				// Clearing the cached store deals makes MobileDealsByStore fetch again instead of
 				// returning the previous list.
 				MobileDeal.prMobileDealsByStore = null;
-				// A refresh applies no expiry or promo filter, so the refreshed list can include
-				// deals the first load left out.
-				listStoreDeals.Adapter = new DealListAdapter(Activity, MobileDeal.MobileDealsByStore(Global.CurrentUser.GetStore().StoreNumber));
+				// A refresh applies the first load's filter, so expired and promo deals stay out.
+				listStoreDeals.Adapter = new DealListAdapter(Activity, MobileDeal.MobileDealsByStore(Global.CurrentUser.GetStore().StoreNumber).Where(s => !s.IsExpired && !s.IsPromoDeal).ToList());
 				listStoreDeals.OnRefreshCompleted();
 				// The drawer is rebuilt so its menu entries, including the saved-deal count,
 				// reflect the refreshed data.

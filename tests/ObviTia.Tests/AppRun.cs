@@ -152,6 +152,9 @@ public sealed class Phone : IDisposable
 
     public MobileUser User() { using var db = Db(); return db.Table<MobileUser>().Single(); }
 
+    // The n-th deal of the service's data, saved on the phone before a run (an expired deal can't be saved from the lists).
+    public void SavedDeal(int n) { using var db = Db(); db.CreateTable<UserDeal>(); db.Insert(new UserDeal { SitecoreItemID = ServiceData.Id(n) }); }
+
     public void Dispose() => Directory.Delete(Data, true);
 }
 

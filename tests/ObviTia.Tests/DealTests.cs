@@ -23,7 +23,10 @@ public class DealTests
         Assert.Contains("#txtHomeRecipesTilesCountText \"Tulsa Deals\"", s[1]);
         Assert.Contains("tbnotmember", s[1]);
         Assert.DoesNotContain("#txtTomatoBankPointValue", s[1]);
-        Assert.DoesNotContain("Would you like to receive push notifications?", phone.Run(service, "screen"));
+        // Back from the store's deals, the week's deal is filled in again.
+        var back = phone.Run(service, StoreDeals.Then("back", "screen"));
+        Assert.DoesNotContain("Would you like to receive push notifications?", back);
+        Assert.Contains("#txtHomeActionPriceText \"Buy a Dozen Eggs\"", back);
 
         var home = Screens(member.Run(service, Steps.Member.Then("screen")))[0];
         Assert.Contains("tbmember", home);
@@ -38,7 +41,7 @@ public class DealTests
         using var phone = new Phone();
         const string save = "row listStoreDeals 1 deal_image_save", saveSoon = "row listStoreDeals 3 deal_image_save";
         var o = phone.Run(service, Steps.AppOnly.Then(StoreDeals).Then(saveSoon, "notifications", saveSoon, save, "screen", "notifications", save, "screen", "notifications",
-            save, "back", "screen", "click imgHomeRecipesBanner", "wait 300", "screen", "wait 30000", "notifications"));
+            "click save_item_button", "back", "screen", save, "back", "screen", "click imgHomeRecipesBanner", "wait 300", "screen", "wait 30000", "notifications"));
         var s = Screens(o);
         var notes = Notifications(o);
         Assert.Contains("(no notifications)", notes[0]);
@@ -49,8 +52,10 @@ public class DealTests
         Assert.DoesNotContain("deal_image_saved", s[1]);
         Assert.Contains("2 Breakfast Tacos expires in less than 24 hours!", notes[1]);
         Assert.DoesNotContain("2 Breakfast Tacos", notes[2]);
-        Assert.Contains("#txtHomeStoreDealsCount \"1\"", s[2]);
-        Assert.Contains("#savedDealRowtitleTextView \"2 Breakfast Tacos\"", s[3]);
+        // One tap on the saved-deals button opens them once, so Back returns to the list.
+        Assert.Contains("#header_text \"Tulsa Deals\"", s[2]);
+        Assert.Contains("#txtHomeStoreDealsCount \"1\"", s[3]);
+        Assert.Contains("#savedDealRowtitleTextView \"2 Breakfast Tacos\"", s[4]);
         Assert.Contains("#txtHomeExpiresSoon \"(1 EXPIRES SOON)\"", phone.Run(service, "screen"));
         using var db = phone.Db();
         Assert.Equal(ServiceData.Id(2), db.Table<UserDeal>().Single().SitecoreItemID);
@@ -70,9 +75,10 @@ public class DealTests
         Assert.DoesNotContain("Half-Price Kolaches", s[0]);
         Assert.DoesNotContain("FREE Fountain Drink", s[0]);
         Assert.Contains("#txtDealTitle \"Any Large Coffee\"", s[1]);
-        // A refresh fetches the store's deals again and lists them as the service sends them.
-        Assert.Contains("#deal_title \"Half-Price Kolaches\"", s[2]);
-        Assert.Contains("#deal_title \"FREE Fountain Drink\"", s[2]);
+        // A refresh fetches the store's deals again and lists the same kinds of deal.
+        Assert.Contains("#deal_title \"2 Breakfast Tacos\"", s[2]);
+        Assert.DoesNotContain("Half-Price Kolaches", s[2]);
+        Assert.DoesNotContain("FREE Fountain Drink", s[2]);
     }
 
     [Fact]
@@ -109,8 +115,9 @@ public class DealTests
     {
         using var service = new Service(new ServiceData().Deal("Later Deal", 72).Deal("Sooner Deal", 30).Deal("Gone Deal", -5, code: "2290"));
         using var phone = new Phone();
-        var saved = Screens(phone.Run(service, Steps.AppOnly.Then(StoreDeals).Then("pull listStoreDeals",
-            "row listStoreDeals 0 deal_image_save", "row listStoreDeals 1 deal_image_save", "row listStoreDeals 2 deal_image_save", "click save_item_button", "screen")))[0];
+        phone.SavedDeal(3);
+        var saved = Screens(phone.Run(service, Steps.AppOnly.Then(StoreDeals).Then(
+            "row listStoreDeals 0 deal_image_save", "row listStoreDeals 1 deal_image_save", "click save_item_button", "screen")))[0];
         var order = new[] { "\"Sooner Deal\"", "\"Later Deal\"", "#savedExpiredDealsHeader \"Expired Deals\"", "\"Gone Deal\"" }.Select(t => saved.IndexOf(t)).ToList();
         Assert.DoesNotContain(-1, order);
         Assert.Equal(order.OrderBy(i => i), order);

@@ -25,8 +25,9 @@ public class RuleTests
         Phone[] phones = { new(), new(), new(), new() };
         try
         {
-            var s = Screens(phones[0].Run(service, Steps.AppOnly.Then("screen", "click imgActionsForWeekTitle", "wait 300", "screen", "pull listStoreDeals")
-                .Then(Enumerable.Range(0, 5).Select(i => $"row listStoreDeals {i} deal_image_save").ToArray()).Then("click save_item_button", "screen")));
+            phones[0].SavedDeal(5);
+            var s = Screens(phones[0].Run(service, Steps.AppOnly.Then("screen", "click imgActionsForWeekTitle", "wait 300", "screen")
+                .Then(Enumerable.Range(0, 4).Select(i => $"row listStoreDeals {i} deal_image_save").ToArray()).Then("click save_item_button", "screen")));
             var homes = new[] { s[0] }.Concat(new[] { (0, 1), (1, 0), (1, 1) }.Select((p, i) => Screens(phones[i + 1].Run(service, Steps.AppOnlyAt(p.Item1, p.Item2).Then("screen")))[0])).ToList();
             for (int i = 0; i < 4; i++)
             {
