@@ -28,7 +28,7 @@ namespace ObviTia
 		public static double CurrentLatitude;
 		public static double CurrentLongitude;
 		
-		private static bool _HasNetworkAccess;
+		private static bool _HasNetworkAccess = true;
 		
 		public static MobileUser prThisUser;
 		
@@ -244,7 +244,6 @@ namespace ObviTia
 		
 		public static bool HasNetworkAccess{
 			get{
-				_HasNetworkAccess = true;
 				return _HasNetworkAccess;
 			}
 			set{ _HasNetworkAccess = value;
@@ -402,16 +401,21 @@ namespace ObviTia
 	    
 		/// <summary>
 		/// Points at the same DortaNo.db file as sqlConn, so tables made through either accessor
-		/// are visible to both. Each read returns a new connection.
+		/// are visible to both. The connection is opened on the first read and every later read
+		/// shares it.
 		/// </summary>
 		public static SQLiteConnection conn {
 			get {
-				
+				if (prConn == null) {
 				var folder = System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal);
 				var dataFile = System.IO.Path.Combine (folder, "DortaNo.db");
-				return new SQLite.SQLiteConnection (dataFile);
+				prConn = new SQLite.SQLiteConnection (dataFile);
+				}
+				return prConn;
 			}
 		}
+		
+		static SQLiteConnection prConn;
 		
 		public static MobileSettings SitecoreSettings{
 			get{ return MobileSettings.CurrentSettings;}

@@ -59,9 +59,8 @@ namespace PushSharp.ClientSample.MonoForAndroid
                     bundleStr.AppendLine(key + "=" + intent.Extras.Get(key).ToString());
                 }
 
-                // If extras exist but carry no "message" key, Get returns null and ToString
-                // throws.
-                actualMessage = intent.Extras.Get("message").ToString();
+                // Extras that carry no "message" key leave the message empty.
+                actualMessage = intent.Extras.Get("message")?.ToString() ?? "";
             }
 
             string[] sitecoreArr;
