@@ -177,9 +177,8 @@ namespace ObviTia
 			// A recycled row first stops the countdown it ran for the deal it showed before; a new
 			// timer is started each time a row within the 24-hour window is bound.
 			System.Timers.Timer rowTimer;
-			if (rowTimers.TryGetValue(view, out rowTimer))
+			if (rowTimers.Remove(view, out rowTimer))
 				rowTimer.Dispose();
-			rowTimers.Remove(view);
 			if (ShowCountdownTimer(deals[position])) 
 			{
 				txtDealExpiryCountdown.Visibility = ViewStates.Visible;

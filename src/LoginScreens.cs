@@ -541,7 +541,6 @@ namespace ObviTia
 		private FragmentActivity c;
 		private bool ByState;
 		private string ThisState = "";
-		private string NewState = "";
 
 		public StoreListAdapter(FragmentActivity context, List<MobileStore> Stores, bool byState) 
 		{
@@ -598,7 +597,6 @@ namespace ObviTia
 					TheState.Typeface 								= Global.FontMuseoSans900(c);
 					TheState.SetTextColor							(Color.White);
 					TheState.SetTextSize							(Android.Util.ComplexUnitType.Sp, 22);
-					NewState										= ThisState;
 				} else {
 					TheState.Visibility = ViewStates.Gone;
 				}

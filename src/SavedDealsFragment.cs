@@ -285,9 +285,8 @@ namespace ObviTia
 
 			TextView txtDealExpiryCountdown = view.FindViewById<TextView > (Resource.Id.savedDealRowexpirationCountdownTextView);
 			System.Timers.Timer rowTimer;
-			if (rowTimers.TryGetValue(view, out rowTimer))
+			if (rowTimers.Remove(view, out rowTimer))
 				rowTimer.Dispose();
-			rowTimers.Remove(view);
 			
 			if(DealListAdapter.ShowCountdownTimer(deals[position]))
 			{
