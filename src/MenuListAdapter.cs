@@ -67,7 +67,7 @@ namespace ObviTia
         {
             System.Console.WriteLine("store specific deals clicked");
             Android.Support.V4.App.FragmentTransaction ft = a.SupportFragmentManager.BeginTransaction();
-            ft.Replace(2131165289, f);
+            ft.Replace(Resource.Id.frameLayout1, f);
             ft.AddToBackStack(f.ToString());
             ft.Commit();
         }
@@ -341,7 +341,7 @@ namespace ObviTia
 			storedeals.MenuId = 3;
 			
 			MenuItem saveddeals = new MenuItem();
-			saveddeals.MenuIcon = 2130837590;
+			saveddeals.MenuIcon = Resource.Drawable.nav_SavedDeals;
 			saveddeals.MenuText = "Saved Deals";
 			saveddeals.MenuId = 4;
 			
