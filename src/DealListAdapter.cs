@@ -234,7 +234,7 @@ namespace ObviTia
 		void HandleDetailsClick(object sender, EventArgs e)
 		{
 			ImageView detailsbutton = (ImageView)sender;
-			var posid = (int)((ImageView)sender).Tag;
+			var posid = (int)detailsbutton.Tag;
 			// The details fragment is committed from a worker thread and the loading dialog is
 			// dismissed afterwards on the UI thread.
 			ProgressDialog loadingDialog = ProgressDialog.Show (context, "Loading Deal...", "Hang on just a sec...", true);
@@ -242,7 +242,7 @@ namespace ObviTia
 			{
 				Console.WriteLine("starting new thread for " + deals[posid].Title);
 				context.SupportFragmentManager.BeginTransaction().Replace(Resource.Id.content_frame, new DealDetailsFragment(posid, deals, false)).AddToBackStack("AddingFragmentDealDetails").Commit();
-				((Activity)context).RunOnUiThread(()=>loadingDialog.Dismiss());
+				context.RunOnUiThread(()=>loadingDialog.Dismiss());
 			});
 			thread.Start();
 		}
@@ -254,7 +254,7 @@ namespace ObviTia
 		void HandleSaveClick(object sender, EventArgs e)
 		{
 			ImageView saveDeal = (ImageView)sender;
-			var posid = (int)((ImageView)sender).Tag;
+			var posid = (int)saveDeal.Tag;
 			var d = new MobileDeal();
 			d = deals[posid];
 			ToggleSavedDeal(context, d, saveDeal, thisDeal, myVib);
@@ -315,18 +315,18 @@ namespace ObviTia
 			}
 			
 			//bottom right nav bar refresh of saved deals count
-			var saveItemButton = ((Activity)context).FindViewById<RelativeLayout>(Resource.Id.save_item_button);
+			var saveItemButton = context.FindViewById<RelativeLayout>(Resource.Id.save_item_button);
 			if (saveItemButton != null)
 			{
 				saveItemButton.Visibility = ViewStates.Visible;
-				var savedItemsCount = ((Activity)context).FindViewById<TextView> (Resource.Id.save_item_count);
+				var savedItemsCount = context.FindViewById<TextView> (Resource.Id.save_item_count);
 				if (savedItemsCount != null)
 					savedItemsCount.Text = Global.SavedDeals.Count.ToString();
 				// The button's click handler comes from StoreDealsFragment, once per view.
 			}
 			//left side nav bar refresh of saved deals count
-			var m_Drawer = ((Activity)context).FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
-			var m_DrawerList = ((Activity)context).FindViewById<ListView>(Resource.Id.left_drawer);
+			var m_Drawer = context.FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
+			var m_DrawerList = context.FindViewById<ListView>(Resource.Id.left_drawer);
 			if ((m_Drawer != null) && (m_DrawerList != null))
 			{
 				var drawerItems = ObviTia.MenuItem.All(context);

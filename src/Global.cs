@@ -207,7 +207,7 @@ namespace ObviTia
 			var intent = new Intent(f,typeof(HomeActivity));
 			
 			var stackBuilder = Android.Support.V4.App.TaskStackBuilder.Create(f);
-			stackBuilder.AddParentStack((Java.Lang.Class)Java.Lang.Class.FromType(typeof(HomeActivity)));
+			stackBuilder.AddParentStack(Java.Lang.Class.FromType(typeof(HomeActivity)));
 			stackBuilder.AddNextIntent(intent);
 			// A request code of its own keeps the push's pending intent for HomeActivity and its extras.
 			var pendingIntent = stackBuilder.GetPendingIntent(1, (int)PendingIntentFlags.UpdateCurrent);

@@ -254,8 +254,8 @@ namespace ObviTia
 
 					// The drawer menu is rebuilt because its items are built by MenuItem.All,
 					// which can depend on the saved deals that just changed.
-					var drawerLayout = ((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.drawer_layout);
-					var list = ((Activity)Activity).FindViewById<ListView> (Resource.Id.left_drawer);
+					var drawerLayout = Activity.FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.drawer_layout);
+					var list = Activity.FindViewById<ListView> (Resource.Id.left_drawer);
 
 					if (drawerLayout != null && list != null) {
 						List<MenuItem> items = MenuItem.All (Activity);
@@ -451,8 +451,8 @@ namespace ObviTia
 
 			ImageView btnDrawer = view.FindViewById<ImageView> (Resource.Id.drawerButton);
 			if (btnDrawer != null) {
-				var drawerLayout = ((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.drawer_layout);
-				var list = ((Activity)Activity).FindViewById<ListView> (Resource.Id.left_drawer);
+				var drawerLayout = Activity.FindViewById<Android.Support.V4.Widget.DrawerLayout> (Resource.Id.drawer_layout);
+				var list = Activity.FindViewById<ListView> (Resource.Id.left_drawer);
 				btnDrawer.Click += (object sender, EventArgs e) => {
 					if (drawerLayout != null && list != null) {
 

@@ -79,9 +79,9 @@ namespace ObviTia
 					// replace drawer
 
 					Android.Support.V4.Widget.DrawerLayout m_Drawer =
-						((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.drawer_layout);
+						Activity.FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.drawer_layout);
 					Android.Widget.ListView m_DrawerList =
-						((Activity)Activity).FindViewById<Android.Widget.ListView>(Resource.Id.left_drawer);
+						Activity.FindViewById<Android.Widget.ListView>(Resource.Id.left_drawer);
 
 					if (m_Drawer != null && m_DrawerList != null) {
 
@@ -139,10 +139,10 @@ namespace ObviTia
 			if(ivMenu!=null)
 			{
 				Android.Support.V4.Widget.DrawerLayout m_Drawer =
-					((Activity)Activity).FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.drawer_layout);
+					Activity.FindViewById<Android.Support.V4.Widget.DrawerLayout>(Resource.Id.drawer_layout);
 
 				Android.Widget.ListView m_DrawerList =
-					((Activity)Activity).FindViewById<Android.Widget.ListView>(Resource.Id.left_drawer);
+					Activity.FindViewById<Android.Widget.ListView>(Resource.Id.left_drawer);
 
 					ivMenu.Click += (object sender, EventArgs e) => {
 						if (m_Drawer != null && m_DrawerList != null)

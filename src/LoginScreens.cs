@@ -133,7 +133,7 @@ namespace ObviTia
 					// The call blocks, which is why it runs on a worker thread. Reading
 					// txtSIUsername.Text and txtSIPassword.Text from this thread touches views off
 					// the UI thread.
-					var response = (RestResponse<MobileUser>) UserRestClient.Execute<MobileUser>(request);
+					var response = UserRestClient.Execute<MobileUser>(request);
 
 					MobileUser ThisUser = response.Data;
 
@@ -577,7 +577,7 @@ namespace ObviTia
 		{
 			View view = convertView;
 			if (view == null) {
-				view = ((Activity) c).LayoutInflater.Inflate(Resource.Layout.ListOfStoresRow, null);
+				view = c.LayoutInflater.Inflate(Resource.Layout.ListOfStoresRow, null);
 			}
 
 			MobileStore ThisStore = stores[position];

@@ -207,7 +207,7 @@ namespace ObviTia
 			// The fragment transaction is built and committed back on the UI thread, with the
 			// dismissal of the progress dialog.
 			new System.Threading.Thread (new System.Threading.ThreadStart (delegate {
-				(context as Activity).RunOnUiThread (() => {
+				context.RunOnUiThread (() => {
 				
 				// The deal details are given the whole list and a position, so the position must
 				// be an index into this adapter's list.
@@ -321,13 +321,13 @@ namespace ObviTia
 					if( ts.Seconds < 10 )
 					{ tsSeconds = "0" + tsSeconds; }
 					
-					(context as Activity).RunOnUiThread(
+					context.RunOnUiThread(
 						() => {txtDealExpiryCountdown.Text = tsHours+":"+tsMins+":"+tsSeconds;}
 						);
 					
 					// This visibility change runs through RunOnUiThread like the text update above.
 					if(ts.Hours <= 0 && ts.Minutes <= 0 && ts.Seconds <= 0 )
-					{ (context as Activity).RunOnUiThread(() => txtDealExpiryCountdown.Visibility = ViewStates.Gone); }
+					{ context.RunOnUiThread(() => txtDealExpiryCountdown.Visibility = ViewStates.Gone); }
 					
 					if (countSeconds <= 0)
 					{

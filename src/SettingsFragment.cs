@@ -48,7 +48,7 @@ namespace ObviTia
 			var parentFrameLayout = (FrameLayout)v.FindViewById (Resource.Id.frame_container);
 			parentFrameLayout.Visibility = ViewStates.Visible;
 
-			((ViewGroup)parentFrameLayout).AddView (settingsView, 0, new ViewGroup.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+			parentFrameLayout.AddView (settingsView, 0, new ViewGroup.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
 
 			//action bar
 			TextView actionTitle = v.FindViewById<TextView>(Resource.Id.action_bar_title);
@@ -175,8 +175,8 @@ namespace ObviTia
 				})).Start ();
 
 				//update drawer
-				var m_Drawer = ((Activity)Activity).FindViewById<DrawerLayout> (Resource.Id.drawer_layout);
-				var m_DrawerList = ((Activity)Activity).FindViewById<ListView> (Resource.Id.left_drawer);
+				var m_Drawer = Activity.FindViewById<DrawerLayout> (Resource.Id.drawer_layout);
+				var m_DrawerList = Activity.FindViewById<ListView> (Resource.Id.left_drawer);
 
 				if (m_Drawer != null && m_DrawerList != null) {
 					// The drawer menu is rebuilt here, presumably so its items reflect the
@@ -265,8 +265,8 @@ namespace ObviTia
 			if (openMenuBtn != null) {
 				// The drawer and list are looked up once, when the view is built. A null here just
 				// makes the menu button do nothing.
-				var m_Drawer = ((Activity)Activity).FindViewById<DrawerLayout> (Resource.Id.drawer_layout);
-				var m_DrawerList = ((Activity)Activity).FindViewById<ListView> (Resource.Id.left_drawer);
+				var m_Drawer = Activity.FindViewById<DrawerLayout> (Resource.Id.drawer_layout);
+				var m_DrawerList = Activity.FindViewById<ListView> (Resource.Id.left_drawer);
 
 				openMenuBtn.Click += delegate(object sender, EventArgs e) {
 					if (m_Drawer != null && m_DrawerList != null) {

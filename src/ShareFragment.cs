@@ -30,7 +30,7 @@ namespace ObviTia
 			txtSurface.SetBackgroundColor(Color.Transparent);
 
 			txtSurface.Click += (object sender, EventArgs e) => {
-					((Activity)Activity).OnBackPressed();
+					Activity.OnBackPressed();
 			};
 
 			string MessageText="I got a deal with the DortaNo App! "+ThisDealItem.Title+"\n"+"Expires:"+ThisDealItem.Expiration.ToShortDateString();

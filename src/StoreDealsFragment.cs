@@ -79,8 +79,8 @@ namespace ObviTia
 				listStoreDeals.OnRefreshCompleted();
 				// The drawer is rebuilt so its menu entries, including the saved-deal count,
 				// reflect the refreshed data.
-				var m_Drawer = ((Activity)this.Activity).FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
-				var m_DrawerList = ((Activity)this.Activity).FindViewById<ListView>(Resource.Id.left_drawer);
+				var m_Drawer = this.Activity.FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
+				var m_DrawerList = this.Activity.FindViewById<ListView>(Resource.Id.left_drawer);
 				if ((m_Drawer != null) && (m_DrawerList != null))
 				{
 					var drawerItems = ObviTia.MenuItem.All(Activity);
@@ -94,8 +94,8 @@ namespace ObviTia
 			{
 			    // The drawer views are looked up once, when the view is built, and the click
 			    // handler keeps using those references.
-			    var m_Drawer = ((Activity)this.Activity).FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
-			    var m_DrawerList = ((Activity)this.Activity).FindViewById<ListView>(Resource.Id.left_drawer);
+			    var m_Drawer = this.Activity.FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
+			    var m_DrawerList = this.Activity.FindViewById<ListView>(Resource.Id.left_drawer);
 
 			    contentToggle.Click += (sender, e) =>
 				{
