@@ -255,8 +255,7 @@ namespace ObviTia
 		{
 			ImageView saveDeal = (ImageView)sender;
 			var posid = (int)saveDeal.Tag;
-			var d = new MobileDeal();
-			d = deals[posid];
+			var d = deals[posid];
 			ToggleSavedDeal(context, d, saveDeal, thisDeal, myVib);
 			// Resetting the field leaves no saved state behind for the next tap.
 			isSaved = false;

@@ -280,9 +280,7 @@ namespace ObviTia
 					System.Console.WriteLine("current store long:"+store.Longitude);
 					
 					
-					var distance = 100.0;
-					
-					var radiusInMeters = Convert.ToDouble (distance);
+					var radiusInMeters = 100.0;
 					// 0.017453292519943295 is pi/180, which converts degrees to radians.
 					// 57.29577951308232 at the conversions below is 180/pi and converts back.
 					var lat = 0.017453292519943295 * Latitude; // Convert lat and lng to radians
@@ -490,9 +488,7 @@ namespace ObviTia
 		
 		public static void LoadDeals(MobileUser user){
 			
-			List<MobileDeal> deals = new List<MobileDeal>();
-			
-			deals = MobileDeal.BaseMobileDealsByStore(user.LocalStoreID.ToString());
+			List<MobileDeal> deals = MobileDeal.BaseMobileDealsByStore(user.LocalStoreID.ToString());
 			
 			// Replaces the cached store deal list with the deals for this user's store.
 			MobileDeal.prMobileDealsByStore = deals;

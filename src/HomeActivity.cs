@@ -208,10 +208,9 @@ namespace ObviTia
 								// no content view is set and no fragment is shown.
 								if (!String.IsNullOrEmpty (SitecoreID)) {
 
-									List<MobileDeal> deals = new List<MobileDeal> ();
 									// Expired deals are filtered out before the lookup, so the
 									// index passed to the details fragment counts only live deals.
-									deals = MobileDeal.MobileDealsByStore (ThisUser.LocalStoreID.ToString ()).FindAll (dee => !dee.IsExpired);
+									List<MobileDeal> deals = MobileDeal.MobileDealsByStore (ThisUser.LocalStoreID.ToString ()).FindAll (dee => !dee.IsExpired);
 
 									int index = 0;
 									if (ThisUser == null) {

@@ -68,7 +68,7 @@ namespace ObviTia
 
 				RelativeLayout actionsForWeekLayout = view.FindViewById<RelativeLayout> (Resource.Id.ActionsForWeekLayout);
 				bool isActionSaved = false;
-				List<MobileDeal> TargetDeals = new List<MobileDeal> ();
+				List<MobileDeal> TargetDeals;
 				int startIndex = 0;
 		
 				// When the deal is already saved, the detail screen pages through the saved deals

@@ -74,7 +74,6 @@ namespace ObviTia
 			listStoreDeals.Adapter = new SavedDealListAdapter (Activity, (from d in Global.SavedDeals where !d.IsExpired orderby d.Expiration select d).ToList());
 			
 			listSavedExpiredStoreDeals = v.FindViewById<ListView> (Resource.Id.listExpiredSavedDeals);
-			ExpiredDeals = new List<MobileDeal>();
 			ExpiredDeals = (from d in Global.SavedDeals where d.IsExpired select d).ToList();
 			bool expired = ExpiredDeals.Count > 0;
 			TextView txtExpiredHeader = v.FindViewById<TextView> (Resource.Id.savedExpiredDealsHeader);

@@ -45,10 +45,9 @@ namespace ObviTia
 			baseLayout.Visibility = ViewStates.Visible;
 			(baseLayout as ViewGroup).AddView(v, 0, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent ));
 			listView = v.FindViewById<ListView> (Resource.Id.listViewStores);
-			List<MobileStore> stores = new List<MobileStore> ();
 			// The list is read once here and captured by the nearby tab's handler, so going back
 			// to that tab shows this same list and does not read AllStoresByProximity again.
-			stores = MobileStore.AllStoresByProximity;
+			List<MobileStore> stores = MobileStore.AllStoresByProximity;
 			// The third argument is false for the proximity list and true for the by-state list
 			// that AllStores feeds below.
 			listAdapter = new StoreListAdapter (Activity, stores, false);
