@@ -285,43 +285,43 @@ namespace ObviTia
 					// 57.29577951308232 at the conversions below is 180/pi and converts back.
 					var lat = 0.017453292519943295 * Latitude; // Convert lat and lng to radians
 					var lng = 0.017453292519943295 * Longitude;
-					double radiusinDegrees;
+					double longitudeRadius;
 					 
 					// 0.008983156581409857 is 360/40075, the degrees per km of a 40075 km
 					// circumference. With 100 m this gives 0.1 * 0.008983, about 0.000898 degrees.
-					var distanceInMeters = radiusInMeters / 1000 * 0.008983156581409857;
+					var latitudeRadius = radiusInMeters / 1000 * 0.008983156581409857;
 					
 					
 					//Circumference To Total Longitudinal Degrees
-					var totalDegrees = Math.Cos(lat)*40075;
+					var latitudeCircumference = Math.Cos(lat)*40075;
 					
-					// Distance(m) / 1000 * (360 / totalDegrees)
-					radiusinDegrees = radiusInMeters / 1000 * (360/totalDegrees);
-						radiusinDegrees *= 0.017453292519943295;
-					distanceInMeters *= 0.017453292519943295;
+					// Distance(m) / 1000 * (360 / latitudeCircumference)
+					longitudeRadius = radiusInMeters / 1000 * (360/latitudeCircumference);
+						longitudeRadius *= 0.017453292519943295;
+					latitudeRadius *= 0.017453292519943295;
 					
 					
 					
 					// Scaling by sqrt(2)/2 puts each corner at the radius along the diagonal. With
 					// 100 m, each axis offset is about 70.7 m.
-					var deltaDistanceMeters = distanceInMeters * (Math.Sqrt(2) / 2);
-					var deltaDistanceDegrees = radiusinDegrees * (Math.Sqrt(2) / 2);
+					var deltaLatitude = latitudeRadius * (Math.Sqrt(2) / 2);
+					var deltaLongitude = longitudeRadius * (Math.Sqrt(2) / 2);
 					
 					
 					
 					// The corners are taken in order: north-east, north-west, south-west,
 					// south-east.
-					var point1_lat = lat + deltaDistanceMeters;
-					var point1_long = lng + deltaDistanceDegrees;
+					var point1_lat = lat + deltaLatitude;
+					var point1_long = lng + deltaLongitude;
 					
-					var point2_lat = lat + deltaDistanceMeters;
-					var point2_long = lng - deltaDistanceDegrees;
+					var point2_lat = lat + deltaLatitude;
+					var point2_long = lng - deltaLongitude;
 					
-					var point3_lat = lat - deltaDistanceMeters;
-					var point3_long = lng - deltaDistanceDegrees;
+					var point3_lat = lat - deltaLatitude;
+					var point3_long = lng - deltaLongitude;
 					
-					var point4_lat = lat - deltaDistanceMeters;
-					var point4_long = lng + deltaDistanceDegrees;
+					var point4_lat = lat - deltaLatitude;
+					var point4_long = lng + deltaLongitude;
 					
 					
 					point1_lat *= 57.29577951308232;
@@ -457,13 +457,13 @@ namespace ObviTia
 											
 											// Saved deals that are not in the home store's current
 											// deal list are left out of the result.
-											var safeDeal = deals.Where(a => a.SitecoreID == d.SitecoreItemID).FirstOrDefault();
+											var storeDeal = deals.Where(a => a.SitecoreID == d.SitecoreItemID).FirstOrDefault();
 											
 											
 											
 											
-											if (safeDeal != null){
-												savedDeals.Add (safeDeal);
+											if (storeDeal != null){
+												savedDeals.Add (storeDeal);
 											}
 											
 											
