@@ -118,12 +118,12 @@ namespace ObviTia
 			thisDeal = new UserDeal();
 			
 			TextView dealTitle = view.FindViewById<TextView>(Resource.Id.deal_title);
-			@dealTitle.Text = String.IsNullOrEmpty(deals[position].ShortTitle) ? deals[position].Title : deals[position].ShortTitle;
+			dealTitle.Text = String.IsNullOrEmpty(deals[position].ShortTitle) ? deals[position].Title : deals[position].ShortTitle;
 			TextView dealSubTitle = view.FindViewById<TextView>(Resource.Id.deal_subtitle);
 			dealSubTitle.Text = deals[position].Subtitle;
-			@dealTitle.SetTextSize (Android.Util.ComplexUnitType.Dip, 24);
-			@dealTitle.Typeface = Global.FontAppleBerry (context);
-			@dealTitle.SetTextColor (Android.Graphics.Color.White);
+			dealTitle.SetTextSize (Android.Util.ComplexUnitType.Dip, 24);
+			dealTitle.Typeface = Global.FontAppleBerry (context);
+			dealTitle.SetTextColor (Android.Graphics.Color.White);
 			dealSubTitle.SetTextSize (Android.Util.ComplexUnitType.Dip, 18);
 			dealSubTitle.Typeface = Global.FontMuseoSans900 (context);
 			dealSubTitle.SetTextColor (Android.Graphics.Color.White);
@@ -134,12 +134,12 @@ namespace ObviTia
 			{
 				mobileElement.SetImageResource(Resource.Drawable.element_challenge);
 				dealSubTitle.Text = "EARN:"+deals[position].TomataBankPointValue.ToString() + " TB Points";
-				@dealTitle.Typeface = Global.FontMuseoSans900 (context);
+				dealTitle.Typeface = Global.FontMuseoSans900 (context);
 			}
 			else
 				mobileElement.SetImageResource(0);
 			var dealImage = view.FindViewById<ImageView>(Resource.Id.deal_image);
-			@dealImage.SetUrlDrawable (Global.WebServiceRoot + deals[position].DealImageURL, Resource.Drawable.deal_image_default);
+			dealImage.SetUrlDrawable (Global.WebServiceRoot + deals[position].DealImageURL, Resource.Drawable.deal_image_default);
 			// The position is stored in the tag so the shared click handlers know which deal was
 			// tapped.
 			dealImage.Tag = position;

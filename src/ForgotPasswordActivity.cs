@@ -56,10 +56,10 @@ namespace ObviTia
             textView2.SetTextColor(Android.Graphics.Color.White);
             textView2.SetTextSize(Android.Util.ComplexUnitType.Dip, 22);
 
-            var tvFPPassword = FindViewById<TextView>(Resource.Id.tvFPUsername);
-            tvFPPassword.Typeface = Global.FontMyriadProBold(this);
-            tvFPPassword.SetTextColor(Android.Graphics.Color.Rgb(57, 57, 57));
-            tvFPPassword.SetTextSize(Android.Util.ComplexUnitType.Dip, 18);
+            var tvFPUsername = FindViewById<TextView>(Resource.Id.tvFPUsername);
+            tvFPUsername.Typeface = Global.FontMyriadProBold(this);
+            tvFPUsername.SetTextColor(Android.Graphics.Color.Rgb(57, 57, 57));
+            tvFPUsername.SetTextSize(Android.Util.ComplexUnitType.Dip, 18);
 
             var txtFPUsername = FindViewById<EditText>(Resource.Id.txtFPUsername);
             txtFPUsername.Typeface = Global.FontMyriadProSemibold(this);

@@ -81,10 +81,10 @@ namespace ObviTia
             textView2.SetTextColor(Android.Graphics.Color.White);
             textView2.SetTextSize(Android.Util.ComplexUnitType.Dip, 22);
 
-            var tvFPPassword = login_layout.FindViewById<TextView>(Resource.Id.tvFPUsername);
-            tvFPPassword.Typeface = Global.FontMyriadProBold(Activity);
-            tvFPPassword.SetTextColor(Android.Graphics.Color.Rgb(57, 57, 57));
-            tvFPPassword.SetTextSize(Android.Util.ComplexUnitType.Dip, 18);
+            var tvFPUsername = login_layout.FindViewById<TextView>(Resource.Id.tvFPUsername);
+            tvFPUsername.Typeface = Global.FontMyriadProBold(Activity);
+            tvFPUsername.SetTextColor(Android.Graphics.Color.Rgb(57, 57, 57));
+            tvFPUsername.SetTextSize(Android.Util.ComplexUnitType.Dip, 18);
 
             var txtFPUsername = login_layout.FindViewById<EditText>(Resource.Id.txtFPUsername);
             txtFPUsername.Typeface = Global.FontMyriadProSemibold(Activity);

@@ -231,12 +231,12 @@ namespace ObviTia
 
 
 									SetContentView (Resource.Layout.screen_content);
-									var headless = new DealDetailsFragment (index, deals, false);
+									var dealDetailsFragment = new DealDetailsFragment (index, deals, false);
 					
-									var headfragmentTransaction = SupportFragmentManager.BeginTransaction ();
-									headfragmentTransaction.Replace (Resource.Id.content_frame, headless);
-									headfragmentTransaction.AddToBackStack ("AddingFragmentDealDetails");
-									headfragmentTransaction.Commit ();
+									var dealDetailsTransaction = SupportFragmentManager.BeginTransaction ();
+									dealDetailsTransaction.Replace (Resource.Id.content_frame, dealDetailsFragment);
+									dealDetailsTransaction.AddToBackStack ("AddingFragmentDealDetails");
+									dealDetailsTransaction.Commit ();
 
 								}									
 							} else {

@@ -205,10 +205,10 @@ namespace ObviTia
 					saveOrExpireThisUserDeal.SitecoreItemID = CurrentAction.SitecoreID;
 					saveOrExpireThisUserDeal.Expiration = CurrentAction.Expiration;
 
-					bool s = Global.SavedDeals.Exists (a => a.SitecoreID == CurrentAction.SitecoreID);
-					System.Console.WriteLine ("already saved:" + s);
+					bool alreadySaved = Global.SavedDeals.Exists (a => a.SitecoreID == CurrentAction.SitecoreID);
+					System.Console.WriteLine ("already saved:" + alreadySaved);
 					System.Console.WriteLine (CurrentAction.SitecoreID);
-					if (s) {
+					if (alreadySaved) {
 						//delete it
 						var query = Global.conn.Table<UserDeal> ().Where (v => v.SitecoreItemID == CurrentAction.SitecoreID);
 
@@ -217,7 +217,7 @@ namespace ObviTia
 						if (query.Count () > 0) {
 							UserDeal saveddeal = query.FirstOrDefault ();
 							Global.conn.Delete (saveddeal);
-							s = false;
+							alreadySaved = false;
 							Global.SavedDeals.Remove (CurrentAction);
 							btnSaveHomeAction.SetImageResource (Resource.Drawable.save);
 							Global.CancelLocalNotification (Activity, CurrentAction);
@@ -227,22 +227,22 @@ namespace ObviTia
 						// created before the insert.
 						if (Global.TableExists ("UserDeal", Global.sqlConn)) {
 							if (!Global.SavedDeals.Exists (a => a.SitecoreID == CurrentAction.SitecoreID)) {
-								if(!s)
+								if(!alreadySaved)
 								{
 									Global.SavedDeals.Add (CurrentAction);
 									Global.conn.Insert (saveOrExpireThisUserDeal);
 								}
-								s = true;
+								alreadySaved = true;
 								btnSaveHomeAction.SetImageResource (Resource.Drawable.saved);
 							}
 						} else {
 							Global.conn.CreateTable<UserDeal> ();
-							if(!s)
+							if(!alreadySaved)
 							{
 								Global.conn.Insert (saveOrExpireThisUserDeal);
 								Global.SavedDeals.Add (CurrentAction);
 							}
-							s = true;
+							alreadySaved = true;
 							btnSaveHomeAction.SetImageResource (Resource.Drawable.saved);
 						}	
 

@@ -126,9 +126,9 @@ namespace ObviTia
             LinearLayout loginarea = viewLogin.FindViewById<LinearLayout>(Resource.Id.llcoords);
             loginarea.Visibility = ViewStates.Gone;
 
-            TextView y = view.FindViewById<TextView>(Resource.Id.phoneAreaTitle);
-            if (y != null)
-                y.Visibility = ViewStates.Gone;
+            TextView phoneAreaTitle = view.FindViewById<TextView>(Resource.Id.phoneAreaTitle);
+            if (phoneAreaTitle != null)
+                phoneAreaTitle.Visibility = ViewStates.Gone;
 
             ImageView ivFollow = view.FindViewById<ImageView>(Resource.Id.TextButtonFollow);
             if (ivFollow != null)

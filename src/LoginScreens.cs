@@ -154,8 +154,8 @@ namespace ObviTia
 						Global.conn.Update(LoginActivity.CurrentUser);
 						Global.LoadDeals(ThisUser);
 						Global.CurrentUser = ThisUser;
-						Intent redemption = new Intent (this, typeof (HomeActivity));
-						StartActivity(redemption);
+						Intent homeIntent = new Intent (this, typeof (HomeActivity));
+						StartActivity(homeIntent);
 					} else {
 						// invalid
 						RunOnUiThread(() => {
@@ -240,10 +240,10 @@ namespace ObviTia
 			};
 
 			// login button
-			ImageView passwordResetLink 			= FindViewById<ImageView>(Resource.Id.btnSITBLogin);
-			if (passwordResetLink != null) {
-				passwordResetLink.SetBackgroundColor(Color.Transparent);
-				passwordResetLink.Click += delegate { 
+			ImageView loginButton 			= FindViewById<ImageView>(Resource.Id.btnSITBLogin);
+			if (loginButton != null) {
+				loginButton.SetBackgroundColor(Color.Transparent);
+				loginButton.Click += delegate { 
 					DoLogin();
 				};  
 			}
@@ -538,13 +538,13 @@ namespace ObviTia
 
 	public class StoreListAdapter : BaseAdapter<MobileStore> {
 		private List<MobileStore> stores;
-		private FragmentActivity c;
+		private FragmentActivity context;
 		private bool ByState;
 		private string ThisState = "";
 
 		public StoreListAdapter(FragmentActivity context, List<MobileStore> Stores, bool byState) 
 		{
-			this.c = context;
+			this.context = context;
 			this.stores = Stores;
 			this.ByState = byState;
 		}
@@ -577,7 +577,7 @@ namespace ObviTia
 		{
 			View view = convertView;
 			if (view == null) {
-				view = c.LayoutInflater.Inflate(Resource.Layout.ListOfStoresRow, null);
+				view = context.LayoutInflater.Inflate(Resource.Layout.ListOfStoresRow, null);
 			}
 
 			MobileStore ThisStore = stores[position];
@@ -594,7 +594,7 @@ namespace ObviTia
 						TheState.Visibility = ViewStates.Gone;
 					}
 					TheState.Text 									= ThisState;
-					TheState.Typeface 								= Global.FontMuseoSans900(c);
+					TheState.Typeface 								= Global.FontMuseoSans900(context);
 					TheState.SetTextColor							(Color.White);
 					TheState.SetTextSize							(Android.Util.ComplexUnitType.Sp, 22);
 				} else {
@@ -603,7 +603,7 @@ namespace ObviTia
 			}
 			TextView TheName 								= view.FindViewById<TextView> (Resource.Id.storeRow_name);
 			TheName.Text 									= ThisStore.DisplayName;
-			TheName.Typeface 								= Global.FontMuseoSans900(c);
+			TheName.Typeface 								= Global.FontMuseoSans900(context);
 			TheName.TextScaleX 								= 0.9f;
 			TheName.SetTextColor							(Color.Rgb(57,57,57));
 			TheName.SetTextSize								(Android.Util.ComplexUnitType.Sp, 18);
@@ -614,7 +614,7 @@ namespace ObviTia
 			// the row it showed before.
 			if (!string.IsNullOrEmpty (ThisStore.Address2)) {
 				TheAddress.Text 							= TheAddress.Text + " " + ThisStore.Address2;
-				TheAddress.Typeface 						= Global.FontMuseoSans500(c);
+				TheAddress.Typeface 						= Global.FontMuseoSans500(context);
 				TheAddress.SetTextColor						(Color.Rgb(57,57,57));
 				TheAddress.SetTextSize						(Android.Util.ComplexUnitType.Sp, 16);
 				TheAddress.TextScaleX						= 0.9f;
@@ -622,7 +622,7 @@ namespace ObviTia
 			TextView TheDistance 							= view.FindViewById<TextView> (Resource.Id.storeRow_distance);
 			// Rounded to one decimal place, so a CurrentDistance of 3.46 shows as "3.5 miles".
 			TheDistance.Text 								= Math.Round(ThisStore.CurrentDistance, 1).ToString() + " miles";
-			TheDistance.Typeface 							= Global.FontMuseoSans500(c);
+			TheDistance.Typeface 							= Global.FontMuseoSans500(context);
 			TheDistance.SetTextColor						(Color.Rgb(23,105,181));
 			TheDistance.SetTextSize							(Android.Util.ComplexUnitType.Sp, 16);
 			TheDistance.TextScaleX							= 0.85f;
@@ -636,7 +636,7 @@ namespace ObviTia
 			btnSelectStore.Click 							+= delegate {
 				MobileStore TappedStore						= stores[(int)btnSelectStore.Tag];
 				Console.WriteLine ("go to details for this store" + TappedStore.DisplayName);
-				Android.Support.V4.App.FragmentTransaction transaction 			= c.SupportFragmentManager.BeginTransaction();
+				Android.Support.V4.App.FragmentTransaction transaction 			= context.SupportFragmentManager.BeginTransaction();
 				transaction.Replace(Resource.Id.content_frame, new StoreDetailsFragment(TappedStore));
 				transaction.AddToBackStack("AddingStoreDetailsFragment");
 				transaction.Commit();

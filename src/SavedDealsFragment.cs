@@ -58,8 +58,8 @@ namespace ObviTia
 			(frameContents as ViewGroup).AddView(v, 0, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent ));
 			Console.WriteLine(Id);
 			v.SetBackgroundColor (Android.Graphics.Color.Transparent);
-			View mp = view.FindViewById (Resource.Id.middleText);
-			mp.Visibility = ViewStates.Gone;
+			View middleText = view.FindViewById (Resource.Id.middleText);
+			middleText.Visibility = ViewStates.Gone;
 			TextView txtTitle = view.FindViewById<TextView> (Resource.Id.toolbar_title_text);
 			if (txtTitle != null) {
 				txtTitle.Text = "Saved Deals";

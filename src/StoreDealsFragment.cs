@@ -49,9 +49,9 @@ namespace ObviTia
 				
 			// The deals list is inserted at index 0 of the banner holder so it sits beneath any
 			// views the page layout already places there.
-			var x = rootView.FindViewById (Resource.Id.bannerHolder);
-			x.Visibility = ViewStates.Visible;
-			((ViewGroup)x).AddView(listHolder, 0, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+			var bannerHolder = rootView.FindViewById (Resource.Id.bannerHolder);
+			bannerHolder.Visibility = ViewStates.Visible;
+			((ViewGroup)bannerHolder).AddView(listHolder, 0, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
 			System.Console.WriteLine("StoreDealsFragment: OnCreateView called");
 			listHolder.SetBackgroundColor(Android.Graphics.Color.Transparent);
 			var itemBack = rootView.FindViewById (Resource.Id.item_back);

@@ -52,8 +52,8 @@ namespace ObviTia
 			View frameContents = view.FindViewById (Resource.Id.PavilionWrapper);
 			frameContents.Visibility = ViewStates.Visible;
 			(frameContents as ViewGroup).AddView(v, 0, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent ));
-			View mp = view.FindViewById (Resource.Id.middleText);
-			mp.Visibility = ViewStates.Gone;
+			View middleText = view.FindViewById (Resource.Id.middleText);
+			middleText.Visibility = ViewStates.Gone;
 
 			TextView txtTitle = view.FindViewById<TextView> (Resource.Id.toolbar_title_text);
 			txtTitle.Text = Store.City;
@@ -85,9 +85,9 @@ namespace ObviTia
 			txtPhone.SetTextColor(Android.Graphics.Color.Rgb(23, 105, 181));
 			txtPhone.Text = Store.Phone;
 			txtPhone.Click+= (sender, e)=>{
-				var Dialog = FragmentManager.BeginTransaction();
-				var DialogFrag = new PhoneAlert (Store);
-				DialogFrag.Show(Dialog, "dialog_fragment");
+				var transaction = FragmentManager.BeginTransaction();
+				var phoneAlert = new PhoneAlert (Store);
+				phoneAlert.Show(transaction, "dialog_fragment");
 			};
 
 			TextView txtHeaderAddress = v.FindViewById<TextView>(Resource.Id.addressHeader);

@@ -56,9 +56,9 @@ namespace ObviTia
 			View toolbar = view.FindViewById (Resource.Id.toolbar);
 			toolbar.Visibility = ViewStates.Visible;
 			(toolbar as ViewGroup).AddView(subToolbar, 0, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent ));
-			View mp = view.FindViewById (Resource.Id.middleText);
+			View middleText = view.FindViewById (Resource.Id.middleText);
 
-			if (mp != null) { mp.Visibility = ViewStates.Gone; };
+			if (middleText != null) { middleText.Visibility = ViewStates.Gone; };
 			ImageView btnStoreNearby = subToolbar.FindViewById<ImageView>(Resource.Id.btnStoreNearBy);
 			ImageView btnStoreByState = subToolbar.FindViewById<ImageView>(Resource.Id.btnStoreByState);
 			

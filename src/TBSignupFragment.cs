@@ -49,10 +49,10 @@ namespace ObviTia
 
 			// The overlay view may not have these header items, so each is null-checked before it
 			// is hidden.
-			var imageNoSearch = defaultMainView.FindViewById<TextView>(Resource.Id.txtNoSearch);
-			if (imageNoSearch != null) 
+			var txtNoSearch = defaultMainView.FindViewById<TextView>(Resource.Id.txtNoSearch);
+			if (txtNoSearch != null) 
 			{
-				imageNoSearch.Visibility = ViewStates.Gone;
+				txtNoSearch.Visibility = ViewStates.Gone;
 			}
 
 			var imageSearch = defaultMainView.FindViewById<ImageView>(Resource.Id.ImageSearch);

@@ -24,21 +24,21 @@ namespace ObviTia
 
 		void CreateAccount()
 		{
-			bool valid = false;
+			bool errorFlag = false;
 
 			if (etTBSUTBID.Text.Length < 1) {
-				valid = true;
+				errorFlag = true;
 				etTBSUTBID.Text = "required";
 				etTBSUTBID.SetTextColor(Color.Red);
 			}
 
 			if (etTBSUTBID.Text.Length != 10 || !etTBSUTBID.Text.All(char.IsDigit)) {
-				valid = true;
+				errorFlag = true;
 				etTBSUTBID.Text = "10 digit number required";
 				etTBSUTBID.SetTextColor(Color.Red);
 			}
 
-			if (!valid) {
+			if (!errorFlag) {
 				NewUser.ReceiveFreebies = toggleButtonTBSU.Checked;
 				NewUser.MobileNumber = etTBSUTBID.Text;
 				NewUser.TomatoBankID = etTBSUTBID.Text;
@@ -131,9 +131,9 @@ namespace ObviTia
 			LinearLayout loginarea = viewLogin.FindViewById<LinearLayout>(Resource.Id.llcoords);
 			loginarea.Visibility = ViewStates.Gone;
 
-			TextView y = view.FindViewById<TextView>(Resource.Id.phoneAreaTitle);
-			if(y!=null)
-				y.Visibility=ViewStates.Gone;
+			TextView phoneAreaTitle = view.FindViewById<TextView>(Resource.Id.phoneAreaTitle);
+			if(phoneAreaTitle!=null)
+				phoneAreaTitle.Visibility=ViewStates.Gone;
 
 			ImageView ivFollow = view.FindViewById<ImageView>(Resource.Id.TextButtonFollow);
 			if (ivFollow!=null)

@@ -28,9 +28,9 @@ namespace PushSharp.ClientSample.MonoForAndroid
 
             // The registration is filed under the current user's store number, so a user must be
             // signed in with a store before registration completes.
-            var name = Global.CurrentUser.GetStore().StoreNumber;
+            var storeNumber = Global.CurrentUser.GetStore().StoreNumber;
 
-            MobileUser.AddAndroidRegistration(name, registrationId);
+            MobileUser.AddAndroidRegistration(storeNumber, registrationId);
 
         }
 
