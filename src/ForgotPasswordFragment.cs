@@ -193,7 +193,7 @@ namespace ObviTia
         /// These clients are created with each fragment instance, but the click handler builds its
         /// own client instead of using them.
         /// </summary>
-        private readonly RestClient UserRestClient = new RestClient(Global.WebServiceRoot + String.Format("/MobileWebServices/TBAuth.asmx/LogInUser"));
+        private readonly RestClient UserRestClient = new RestClient(Global.WebServiceRoot + "/MobileWebServices/TBAuth.asmx/LogInUser");
         private readonly RestClient GetUserRestClient = new RestClient("/MobileWebServices/TBAuth.asmx/GetUserByUserId");
         /// <summary>
         /// Shape of the service reply: one text value read as true or false.

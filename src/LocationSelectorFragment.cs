@@ -21,7 +21,7 @@ namespace ObviTia
 
 		public static List<MobileStore> StoresByState(string stateAbbr)
 		{
-			return Enumerable.ToList<MobileStore>(Enumerable.Where<MobileStore>(MobileStore.AllStores, s => s.StateShort.ToLower() == stateAbbr.ToLower()));
+			return MobileStore.AllStores.Where(s => s.StateShort.ToLower() == stateAbbr.ToLower()).ToList();
 		}
 
 		private static MobileStore CurrentStore { get; set;}
