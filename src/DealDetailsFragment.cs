@@ -37,9 +37,8 @@ namespace ObviTia
 			pager.CurrentItem = index;
 			pager.PageSelected += (sender, e) => ShowDeal(e.Position);
 
-			var vib = (Vibrator)Activity.GetSystemService(Context.VibratorService);
 			view.FindViewById<ImageView>(Resource.Id.imgDealButSave).Click += (sender, e) =>
-				DealListAdapter.ToggleSavedDeal(Activity, deals[index], (ImageView)sender, new UserDeal(), vib);
+				DealListAdapter.ToggleSavedDeal(Activity, deals[index], (ImageView)sender, new UserDeal());
 			view.FindViewById<Button>(Resource.Id.btnShareDeal).Click += (sender, e) =>
 				Global.HandleMenuClick(Activity, new ShareFragment(deals[index]));
 

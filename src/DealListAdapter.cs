@@ -30,7 +30,6 @@ namespace ObviTia
 		private Dictionary<View, System.Timers.Timer> rowTimers = new Dictionary<View, System.Timers.Timer>();
 		private List<MobileDeal> deals;
 		private FragmentActivity context;
-		private Vibrator myVib;
 		private MobileDeal ThisDealItem;
 		private UserDeal thisDeal;
 		private bool isSaved;
@@ -38,7 +37,6 @@ namespace ObviTia
 		{
 			this.context = context;
 			deals = Deals;
-			myVib = (Vibrator)this.context.GetSystemService(Context.VibratorService);
 		}
 			
 		public override long GetItemId(int position)
@@ -256,14 +254,14 @@ namespace ObviTia
 			ImageView saveDeal = (ImageView)sender;
 			var posid = (int)saveDeal.Tag;
 			var d = deals[posid];
-			ToggleSavedDeal(context, d, saveDeal, thisDeal, myVib);
+			ToggleSavedDeal(context, d, saveDeal, thisDeal);
 			// Resetting the field leaves no saved state behind for the next tap.
 			isSaved = false;
 		}
 		/// <summary>
 		/// The body of HandleSaveClick, shared with DealDetailsFragment's save button.
 		/// </summary>
-		public static void ToggleSavedDeal(FragmentActivity context, MobileDeal d, ImageView saveDeal, UserDeal thisDeal, Vibrator myVib)
+		public static void ToggleSavedDeal(FragmentActivity context, MobileDeal d, ImageView saveDeal, UserDeal thisDeal)
 		{
 			bool isSaved;
 			// The saved state is re-read from SavedDeals here because the isSaved field may still
