@@ -203,22 +203,18 @@ namespace ObviTia
 		private void HandleDealClick(int position)
 		{
 			var progress = ProgressDialog.Show (context, "Loading Deal...", "Hang on just a sec...", true);
-			// The fragment transaction is built and committed back on the UI thread, with the
-			// dismissal of the progress dialog.
-			new System.Threading.Thread (new System.Threading.ThreadStart (delegate {
-				context.RunOnUiThread (() => {
-				
-				// The deal details are given the whole list and a position, so the position must
-				// be an index into this adapter's list.
-				var dealDetails = new DealDetailsFragment (position, deals, true);
-				var trans = context.SupportFragmentManager.BeginTransaction();
-				trans.Replace (Resource.Id.PavilionWrapper, dealDetails);
-				trans.AddToBackStack ("AddingFragmentDealDetails");
-				trans.Commit ();
-				
-					progress.Dismiss ();
-				});
-			})).Start ();
+			// The fragment transaction is built and committed here on the UI thread, where the
+			// tap arrives, and the progress dialog is dismissed after it.
+			
+			// The deal details are given the whole list and a position, so the position must
+			// be an index into this adapter's list.
+			var dealDetails = new DealDetailsFragment (position, deals, true);
+			var trans = context.SupportFragmentManager.BeginTransaction();
+			trans.Replace (Resource.Id.PavilionWrapper, dealDetails);
+			trans.AddToBackStack ("AddingFragmentDealDetails");
+			trans.Commit ();
+			
+			progress.Dismiss ();
 		}
 		public override Android.Views.View GetView (int position, Android.Views.View convertView, ViewGroup parent)
 		{
