@@ -36,6 +36,13 @@ namespace ObviTia
 		{
 			deals = Deals;
 		}
+		/// <summary>
+		/// The deals the list shows, on the first load and on each refresh: neither expired nor promo deals.
+		/// </summary>
+		static List<MobileDeal> ListedDeals(List<MobileDeal> deals)
+		{
+			return deals.Where(s => !s.IsExpired && !s.IsPromoDeal).ToList();
+		}
 		public override void OnCreate(Bundle savedInstanceState)
 		{	
 			base.OnCreate(savedInstanceState);
@@ -68,14 +75,14 @@ namespace ObviTia
 				}
 			listStoreDeals = listHolder.FindViewById<PullToRefresharp.Android.Widget.ListView>(Resource.Id.listStoreDeals);
 			// The first load shows only deals that are neither expired nor promo deals.
-			listStoreDeals.Adapter = new DealListAdapter(Activity, deals.Where(s => !s.IsExpired && !s.IsPromoDeal).ToList());
+			listStoreDeals.Adapter = new DealListAdapter(Activity, ListedDeals(deals));
 			listStoreDeals.RefreshActivated += (object sender, EventArgs e) =>
 			{
 				// Clearing the cached store deals makes MobileDealsByStore fetch again instead of
 				// returning the previous list.
 				MobileDeal.prMobileDealsByStore = null;
 				// A refresh applies the first load's filter, so expired and promo deals stay out.
-				listStoreDeals.Adapter = new DealListAdapter(Activity, MobileDeal.MobileDealsByStore(Global.CurrentUser.GetStore().StoreNumber).Where(s => !s.IsExpired && !s.IsPromoDeal).ToList());
+				listStoreDeals.Adapter = new DealListAdapter(Activity, ListedDeals(MobileDeal.MobileDealsByStore(Global.CurrentUser.GetStore().StoreNumber)));
 				listStoreDeals.OnRefreshCompleted();
 				// The drawer is rebuilt so its menu entries, including the saved-deal count,
 				// reflect the refreshed data.
